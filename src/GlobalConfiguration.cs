@@ -3,23 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using Jalnora.Gam.Common;
 using Jalnora.Gam.Helpers;
-using ManagerUI;
+using static Jalnora.Gam.Implanter.UI.ManagerUI;
 
 namespace Jalnora.Gam.Implanter.UI
 {
-    /// <summary>
-    /// Defines the process type of the current instance of the application. 
-    /// </summary>
-    internal enum DeployProcessTypes
-    {
-        /// <summary>
-        /// State set by Initialize, before the wizard chooses a process.
-        /// </summary>
-        Undefined,
-        Implantation,
-        Creation
-    }
-
     /// <summary>
     /// Process-wide wizard state shared by every page. Initialize resets collections and the import
     /// type only. Connection fields, export and import flags, Platforms and SelectedRepository keep

@@ -1,12 +1,15 @@
 #pragma warning disable CS1591
 
-/// <summary>
-/// Compile-time flags, all constants, so any branch using them is fixed at build time.
-/// </summary>
-internal class ProductObsoleteConstants
+namespace Jalnora.Gam.Implanter.UI
 {
-    public const bool OBSOLETE_FROM_1 = true;
-    public const bool OBSOLETE_FROM_10 = false;
-    public const bool OBSOLETE_FROM_11 = false;
-    public const bool OBSOLETE_FROM_11_ERROR = true;
+    /// <summary>
+    /// Compile-time flags, all constants, so any branch using them is fixed at build time.
+    /// </summary>
+    internal partial class ProductObsoleteConstants
+    {
+        public const bool OBSOLETE_FROM_1 = true;
+        public const bool OBSOLETE_FROM_10 = false;
+        public const bool OBSOLETE_FROM_11 = false;
+        public const bool OBSOLETE_FROM_11_ERROR = true;
+    }
 }

@@ -7,7 +7,7 @@ using Jalnora.Gam.Helpers;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using System.IO;
-using Console = ConsoleWrapper.Console;
+using Application = System.Windows.Forms.Application;
 
 namespace Jalnora.Gam.Implanter.UI
 {
@@ -20,6 +20,7 @@ namespace Jalnora.Gam.Implanter.UI
 		public static readonly string GENERATED_FOR_GAM_VERSION = "4.0.4";
 		private static bool _ShowHelp;
 		private static bool _UsingXmlConfig;
+		private static ConsoleWrapper Console { get { return ConsoleWrapper.Console; } }
 
 		/// <summary>
 		/// Each value is a distinct bit so ParseArgs can record which options were seen in one int

@@ -561,7 +561,7 @@ namespace Jalnora.Gam.Implanter.UI
                                     GlobalConfiguration.Conf.NoGuiParameters.ApplicationsImportType =
                                         ((GlobalConfiguration.Conf.NoGuiParameters.Applications.Count == 0)
                                              ? GlobalConfiguration.NoGuiConf.AppsImportType.None
-                                             : GlobalConfiguration.NoGuiConf.AppsImportType.List);
+                                             : GlobalConfiguration.NoGuiConf.AppsImportType.Custom);
                                 }
                             }
                         }

@@ -1,6 +1,5 @@
 using Jalnora.Gam.Helpers;
 using Jalnora.Gam.Implanter.UI.Resources;
-using ConsoleWrapper;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;

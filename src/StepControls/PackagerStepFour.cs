@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using Jalnora.Gam.Implanter.UI.Resources;
 using Jalnora.Gam.Common;
-using Jalnora.Gam.Implanter.UI.ManagerUI;
 
 namespace Jalnora.Gam.Implanter.UI.StepControls
 {
