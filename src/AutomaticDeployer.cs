@@ -204,7 +204,7 @@ namespace Jalnora.Gam.Implanter.UI
                 _PackageParams.UpdateSecPolicies = (GlobalConfiguration.Conf.NoGuiParameters.ImportSecurityPolicies || _ImportSettings) && GlobalConfiguration.Conf.CanDeploySecPolicices && !isUpdate;
                 _PackageParams.UpdateUsers = (GlobalConfiguration.Conf.NoGuiParameters.ImportUsers || _ImportSettings) && GlobalConfiguration.Conf.CanDeployUsers && !isUpdate;
                 _PackageParams.UpdateAuthenticationTypes = (GlobalConfiguration.Conf.NoGuiParameters.ImportAuthenticationTypes || _ImportSettings) && !isUpdate;
-                _PackageParams.UseExportedRepositoryConnection = GlobalConfiguration.Conf.ImportRepoConnections && GlobalConfiguration.Conf.CanDeployRepositoryConf && !isUpdate;
+                _PackageParams.UseExportedRepositoryConnection = (GlobalConfiguration.Conf.ImportRepoConnections || GlobalConfiguration.Conf.NoGuiParameters.ImportRepoConnections) && GlobalConfiguration.Conf.CanDeployRepositoryConf && !isUpdate;
 
                 _PackageParams.ConnectionGamFilePath = GlobalConfiguration.Conf.ConnectionGamFilePath;
                 _PackageParams.GenerateDefualtRepositoryConnection = GlobalConfiguration.Conf.GenerateDefaultConnection;

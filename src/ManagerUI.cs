@@ -1035,7 +1035,7 @@ namespace Jalnora.Gam.Implanter.UI
                         _PackageParameters.DoNotDeleteDeployTmpDir = true;
                         _PackageParameters.InDeployProcess = false;
                         _PackageParameters.DeployTmpDir = 
-                            System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(System.Reflection.Assembly.GetEntryAssembly().GetFiles()[0].Name)), "Resources\\PLatforms");
+                            System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(System.Reflection.Assembly.GetEntryAssembly().GetFiles()[0].Name)), "Resources\\Platforms");
                         _PackageParameters.PackageFileNotSpecified = true;
                         _PackageParameters.KBEnvironmentDbms = GlobalConfiguration.Conf.DbmsType;
                         _PackageParameters.KBEnvironmentDbmsVersion = GlobalConfiguration.Conf.DbmsVersion;

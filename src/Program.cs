@@ -578,6 +578,21 @@ namespace Jalnora.Gam.Implanter.UI
 						errorMsg = "Expected DBMS server port, but end of arguments was found";
 					}
 				}
+				else if (args[i] == CmdLineCommands.InformixServerInstance.GetStringValue())
+				{
+					presentVars |= (int)CmdLineCommands.InformixServerInstance;
+					i++;
+					if (i < args.Length)
+					{
+						GlobalConfiguration.Conf.InformixServerInstance = args[i];
+					}
+					else
+					{
+						success = false;
+						result = DeployResult.MissingValueForArg;
+						errorMsg = "Expected informix server instance, but end of arguments was found";
+					}
+				}
 				else if (args[i] == CmdLineCommands.UseNTSecurity.GetStringValue())
 				{
 					presentVars |= (int)CmdLineCommands.UseNTSecurity;
@@ -775,8 +790,7 @@ namespace Jalnora.Gam.Implanter.UI
 						errorMsg = "Expected repository GUID, but end of arguments was found.";
 					}
 				}
-
-				if (args[i] == CmdLineCommands.RepositoryName.GetStringValue())
+				else if (args[i] == CmdLineCommands.RepositoryName.GetStringValue())
 				{
 					presentVars |= (int)CmdLineCommands.RepositoryName;
 					i++;

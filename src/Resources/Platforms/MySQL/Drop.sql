@@ -1,0 +1,9 @@
+DROP TABLE IF EXISTS gam_repository_connection;
+DROP TABLE IF EXISTS gam_authentication_type;
+DROP TABLE IF EXISTS gam_security_policy;
+DROP TABLE IF EXISTS gam_user;
+DROP TABLE IF EXISTS gam_role;
+DROP TABLE IF EXISTS gam_app_permission;
+DROP TABLE IF EXISTS gam_application;
+DROP TABLE IF EXISTS gam_repository;
+DROP TABLE IF EXISTS gam_version;
