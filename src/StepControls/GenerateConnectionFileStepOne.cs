@@ -290,7 +290,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 				}
 				TViewRepConnections.Nodes.Add( node );
 			}
-            TxtFileName.Text = String.IsNullOrEmpty(GlobalConfiguration.Conf.ConnectionGamFilePath) ? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), Constants.GAM_CONNECTION_FILE_NAME) : GlobalConfiguration.Conf.ConnectionGamFilePath;
+            TxtFileName.Text = Path.Combine(String.IsNullOrEmpty(GlobalConfiguration.Conf.ConnectionGamFilePath) ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) : GlobalConfiguration.Conf.ConnectionGamFilePath, Constants.GAM_CONNECTION_FILE_NAME);
 			_SelectAll = true;
 		}
 

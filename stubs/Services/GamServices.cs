@@ -123,7 +123,7 @@ namespace Jalnora.Gam.Implanter.BL.Services
                 }
                 doc.Save(path);
                 return output;
-            }, out result) ?? new WWConnectionFileOutput();
+            }, out result) ?? new WWConnectionFileOutput { Status = { Code = 1 } };
         }
 
         /// <summary>
