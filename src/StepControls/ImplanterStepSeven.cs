@@ -248,7 +248,16 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 		private void LnkLabelShowLog_Click(object sender, EventArgs e)
 		{
 			// Process.Start opens the log file with the program registered for its file type.
-			Process.Start(ConsoleWrapper.Console.LogFilePath);
+			// Without one (Mono with no xdg-open) it throws, and Mono then closes the wizard;
+			// the path is shown instead.
+			try
+			{
+				Process.Start(ConsoleWrapper.Console.LogFilePath);
+			}
+			catch (Win32Exception)
+			{
+				MessageBox.Show(this, ConsoleWrapper.Console.LogFilePath, Strings.SHOW_PROGRAM_LOG, MessageBoxButtons.OK, MessageBoxIcon.Information);
+			}
 		}
 
 		private void Notify(string propertyName)
