@@ -33,7 +33,7 @@ namespace Jalnora.Gam.Implanter.Tests
         public string Port { get; private set; }
         public string Name { get; private set; }
 
-        public DBConnectionConfig Config(bool server = false)
+        public DBConnectionConfig Config()
         {
             return new DBConnectionConfig { Name = "GAM", DbmsType = Dbms.Code, ServerHost = "127.0.0.1", ServerPort = Port, DBName = Name, UserId = User, UserPassword = Pass };
         }

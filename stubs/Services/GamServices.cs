@@ -22,11 +22,12 @@ namespace Jalnora.Gam.Implanter.BL.Services
             get { return _Service ?? (_Service = new GamServices()); }
         }
 
-        public PackageParameters PackageParameters { get; private set; }
+        /// <summary>The parameters of the package being deployed.</summary>
+        private PackageParameters _PackageParameters;
 
         public void SetPackageParameters(PackageParameters parameters)
         {
-            PackageParameters = parameters;
+            _PackageParameters = parameters;
         }
 
         /// <summary>
