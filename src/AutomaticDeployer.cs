@@ -89,6 +89,7 @@ namespace Jalnora.Gam.Implanter.UI
                         }
 
                         _PackageParams.AdminRoleGuid = GlobalConfiguration.Conf.RoleAdminGUID;
+                        _PackageParams.UseThisRepositoryGUID = GlobalConfiguration.Conf.RepositoryCreationConf.RepositoryGuid;
 
                         #endregion
                     }

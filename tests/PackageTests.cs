@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using Jalnora.Gam.Implanter.UI;
 using Xunit;
 
@@ -106,7 +107,10 @@ namespace Jalnora.Gam.Implanter.Tests
                 var export = Tool.Run(source.Args("-export", "-repository", TestDb.Repo, "-file", package));
                 Assert.True(export.Item1 == 0, export.Item2);
 
-                Assert.Equal(0, Tool.Run(target.Args("-process_type", "import", "-file", package)).Item1);
+                string connections = Path.GetDirectoryName(Tool.TempPath("connection.gam"));
+                var run = Tool.Run(target.Args("-process_type", "import", "-file", package, "-connection_gam_file", connections));
+                Assert.True(run.Item1 == 0, run.Item2);
+                Assert.Empty(XElement.Load(Path.Combine(connections, "connection.gam")).Elements());
                 string repo = NewRepository(target);
                 Assert.Equal(2, target.Rows("SELECT guid FROM gam_role WHERE repository_guid = '" + repo + "'").Count);
                 Assert.Equal(2, target.Rows("SELECT guid FROM gam_application WHERE repository_guid = '" + repo + "'").Count);

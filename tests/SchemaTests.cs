@@ -42,6 +42,13 @@ namespace Jalnora.Gam.Implanter.Tests
                 Assert.Equal(0, Tool.Run(db.Args("-process_type", "import")).Item1);
                 db.Exec("UPDATE gam_version SET version = '4.0.1'");
 
+                var args = db.Args("-process_type", "updateschema", "-verbose");
+                args[System.Array.IndexOf(args, "-gam_pass") + 1] = "wrong";
+                var wrongAdmin = Tool.Run(args);
+                Assert.Equal(Tool.Code(DeployResult.DbmsFatalError), wrongAdmin.Item1);
+                Assert.Contains("Invalid administrator user or password.", wrongAdmin.Item2);
+                Assert.Equal(new[] { "4.0.1" }, db.Rows("SELECT version FROM gam_version"));
+
                 var run = Tool.Run(db.Args("-process_type", "updateschema", "-verbose"));
                 Assert.Equal(0, run.Item1);
                 Assert.Contains("An old version of GAM ('4.0.1') was found", run.Item2);

@@ -142,6 +142,26 @@ namespace Jalnora.Gam.Implanter.Tests
             }
         }
 
+        [Theory]
+        [InlineData("RbExport")]
+        [InlineData("RbGenConnFile")]
+        public void WrongAdministratorPasswordIsShownAndTheWizardStays(string process)
+        {
+            using (var db = PackageTests.SalesDb("pg"))
+            using (var wizard = new Wizard())
+            {
+                wizard.Find<RadioButton>(process).Checked = true;
+                wizard.Next();
+                wizard.Connect(db);
+                wizard.Next();
+                wizard.Find<TextBox>("TxtUser").Text = "admin";
+                wizard.Find<TextBox>("TxtPassword").Text = "wrongpw";
+                wizard.Next();
+                Assert.Equal(new[] { "Invalid administrator user or password. (GAM11)\n" }, wizard.Messages);
+                Assert.IsType<PackagerStepOne>(wizard.Page);
+            }
+        }
+
         [Fact]
         public void CreatingTheDatabaseAnewLeavesOnlyTheInitialData()
         {

@@ -48,9 +48,11 @@ namespace Jalnora.Gam.Implanter.Tests
                 Assert.Equal(Tool.Code(DeployResult.DbmsDBNotFound), noTables.Item1);
 
                 Assert.Equal(0, Tool.Run(db.Args("-process_type", "import")).Item1);
-                var args = db.Args("-process_type", "generateconnectionfile", "-connection_gam_file", dir);
+                var args = db.Args("-process_type", "generateconnectionfile", "-connection_gam_file", dir, "-verbose");
                 args[System.Array.IndexOf(args, "-gam_pass") + 1] = "wrong";
-                Assert.Equal(Tool.Code(DeployResult.DbmsCredentialError), Tool.Run(args).Item1);
+                var wrongAdmin = Tool.Run(args);
+                Assert.Equal(Tool.Code(DeployResult.UnknownError), wrongAdmin.Item1);
+                Assert.Contains("Invalid administrator user or password.(GAM11).", wrongAdmin.Item2);
                 Assert.False(File.Exists(Path.Combine(dir, "connection.gam")));
             }
         }
@@ -93,6 +95,26 @@ namespace Jalnora.Gam.Implanter.Tests
                 Assert.Equal(new[] { "app-1" }, target.Rows("SELECT guid FROM gam_application WHERE repository_guid = '" + repo + "'"));
                 Assert.Empty(target.Rows("SELECT guid FROM gam_app_permission WHERE repository_guid = '" + repo + "'"));
                 Assert.Empty(target.Rows("SELECT guid FROM gam_security_policy WHERE repository_guid = '" + repo + "'"));
+            }
+        }
+
+        [Fact]
+        public void ImportUpdateGoesToTheRepositoryItNames()
+        {
+            using (var source = PackageTests.SalesDb("pg"))
+            using (var target = new TestDb("pg"))
+            {
+                string package = PackageTests.ExportFull(source);
+                const string repo = "77777777-0000-0000-0000-000000000007";
+                Assert.Equal(0, Tool.Run(target.Args("-process_type", "import", "-file", package, "-import", "{rep_conns}", "-repositoryGuid", repo)).Item1);
+                Assert.Empty(target.Rows("SELECT guid FROM gam_role WHERE repository_guid = '" + repo + "'"));
+
+                string xml = Xml.Config("import", target, "<importsettings><packagefilepath>" + package + "</packagefilepath><importtype>custom</importtype>" +
+                    "<importroles>true</importroles><importrepositoryaction>update</importrepositoryaction><repositoryguid>" + repo + "</repositoryguid></importsettings>");
+                var run = Tool.Run("-xml_config_path", xml);
+                Assert.True(run.Item1 == 0, run.Item2);
+                Assert.Equal(2, target.Rows("SELECT guid FROM gam_role WHERE repository_guid = '" + repo + "'").Count);
+                Assert.Equal(2, target.Rows("SELECT guid FROM gam_repository").Count);
             }
         }
 

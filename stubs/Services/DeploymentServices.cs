@@ -91,8 +91,9 @@ namespace Jalnora.Gam.Implanter.BL.Services
         }
 
         /// <summary>
-        /// Truncates, creates or reorganises the tables as flagged, then imports the package's
-        /// data into the repository the parameters name; false when anything fails.
+        /// Checks the administrator where the tables exist, truncates, creates or reorganises the
+        /// tables as flagged, then imports the package's data into the repository the parameters
+        /// name; false when anything fails.
         /// </summary>
         public bool DeployPackage(PackageParameters p)
         {
@@ -104,6 +105,11 @@ namespace Jalnora.Gam.Implanter.BL.Services
                 using (DbConnection conn = OpenOrCreate(config, p.CreateTables || p.TruncateTables))
                 {
                     bool existed = Db.ReadVersion(conn) != null;
+                    if (existed && !GamServices.IsAdministrator(conn, p.AdminUserName, p.AdminUserPass))
+                    {
+                        Error("Invalid administrator user or password.");
+                        return false;
+                    }
                     if (p.TruncateTables)
                     {
                         Out("Dropping the access-manager tables...");
@@ -121,11 +127,6 @@ namespace Jalnora.Gam.Implanter.BL.Services
                         Out("Reorganizing the access-manager tables to version " + target + "...");
                         Db.RunScript(conn, Path.Combine(platform, "Schema.sql"));
                         Db.Execute(conn, "UPDATE gam_version SET version = @v", "@v", target);
-                    }
-                    else if (!GamServices.IsAdministrator(conn, p.AdminUserName, p.AdminUserPass))
-                    {
-                        Error("Invalid administrator user or password.");
-                        return false;
                     }
 
                     string repository = GamServices.MASTER_REPOSITORY_GUID;
@@ -212,8 +213,13 @@ namespace Jalnora.Gam.Implanter.BL.Services
             {
                 filters.AddRange(item.Connections.Select(c => new WWConnectionFileInput.Filter { Repository = repository, ConnectionName = c.ConnectionName }));
             }
+            // An empty list would mean every connection; a filter that names no connection matches none.
+            if (filters.Count == 0)
+            {
+                filters.Add(new WWConnectionFileInput.Filter { Repository = repository });
+            }
             GamServices.Service.UpdateConnectionFile(p.DBConnections, parms, filters, out result);
-            if (result.Result == ExternalProcResult.OperationResult.Success && filters.Count > 0)
+            if (result.Result == ExternalProcResult.OperationResult.Success)
             {
                 Out("Connection file was written at " + p.ConnectionGamFilePath);
             }

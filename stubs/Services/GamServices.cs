@@ -144,7 +144,7 @@ namespace Jalnora.Gam.Implanter.BL.Services
                     }
                     if (!IsAdministrator(conn, parameters.AdminUserName, parameters.AdminUserPass))
                     {
-                        result = new ExternalProcResult(ExternalProcResult.OperationResult.ValidationError, new Error("Invalid administrator user or password.", 11));
+                        result = new ExternalProcResult(ExternalProcResult.OperationResult.ValidationErrors, new Error("Invalid administrator user or password.", 11));
                         return null;
                     }
                     T value = query(conn);
