@@ -10,6 +10,7 @@ using Jalnora.Gam.Packager.BL.Services;
 
 using System.Reflection;
 using System.IO;
+using System.Configuration;
 
 namespace Jalnora.Gam.Implanter.UI
 {
@@ -107,9 +108,9 @@ namespace Jalnora.Gam.Implanter.UI
 
                         _PackageParams.NewRepoConf = new NewRepositorySettings();
                         _PackageParams.NewRepoConf.AdministratorUserName = "admin";
-                        _PackageParams.NewRepoConf.AdministratorUserPassword = "admin123";
+                        _PackageParams.NewRepoConf.AdministratorUserPassword = ConfigurationManager.AppSettings["NewRepositoryAdministratorPassword"];
                         _PackageParams.NewRepoConf.ConnectionUserName = _RepositoryConnectionName;
-                        _PackageParams.NewRepoConf.ConnectionUserPwd = "123";
+                        _PackageParams.NewRepoConf.ConnectionUserPwd = ConfigurationManager.AppSettings["NewRepositoryConnectionPassword"];
                         _PackageParams.NewRepoConf.Description = _RepositoryConnectionName;
 
                         // RepoSettings is dereferenced after only the outer null check, so a
@@ -226,15 +227,11 @@ namespace Jalnora.Gam.Implanter.UI
 
                 switch (_Result)
                 {
-                    // Every non-error status, including connection and protocol errors, falls
-                    // through to the version comparison and uses whatever gamExists and version
-                    // returned.
+                    // A missing database goes on to the version comparison too: the deploy
+                    // creates it with the tables.
                     case ExternalProcResult.OperationResult.ConnectionOK:
                     case ExternalProcResult.OperationResult.DBNotFound:
-                    case ExternalProcResult.OperationResult.ProtocolError:
-                    case ExternalProcResult.OperationResult.DbSettingsCheckError:
                     case ExternalProcResult.OperationResult.DbSettingsCheckOk:
-                    case ExternalProcResult.OperationResult.ConnectionError:
                         // Without a package file there is no package version, so the version this
                         // build targets is used instead.
                         string _TargetVersion = string.IsNullOrEmpty(GlobalConfiguration.Conf.PackageFilePath) ? Program.GENERATED_FOR_GAM_VERSION : _PackageParams.GamVersion;
@@ -273,6 +270,9 @@ namespace Jalnora.Gam.Implanter.UI
                         _DeployResult = DeployResult.DbmsFatalError;
                         break;
                     case ExternalProcResult.OperationResult.ServerError:
+                    case ExternalProcResult.OperationResult.ProtocolError:
+                    case ExternalProcResult.OperationResult.DbSettingsCheckError:
+                    case ExternalProcResult.OperationResult.ConnectionError:
                         this.RaiseErrorOutputEvent("Server error. Verify that server conection parameters are correct.");
                         _ThereWAsError = true;
                         _DeployResult = DeployResult.DbmsConnectionError;
@@ -290,8 +290,7 @@ namespace Jalnora.Gam.Implanter.UI
                     try
                     {
                         this.RaiseStandardOutputEvent(string.Format("{0}{1}{0}", SEPARATOR, "Deployment started"));
-                        // Subscribed only while DeployPackage runs. An exception skips the
-                        // unsubscribe, so a later run on the same service would double the output.
+                        // Subscribed only while DeployPackage runs.
                         DeploymentServices.Service.ErrorOutput += new OutputHandler(Service_ErrorOutput);
                         DeploymentServices.Service.StandardOutput += new OutputHandler(Service_StandardOutput);
                         if (!DeploymentServices.Service.DeployPackage(_PackageParams))
@@ -300,8 +299,6 @@ namespace Jalnora.Gam.Implanter.UI
                             // Service_ErrorOutput set UnknownError earlier.
                             _DeployResult = DeployResult.DbmsFatalError;
                         }
-                        DeploymentServices.Service.ErrorOutput -= new OutputHandler(Service_ErrorOutput);
-                        DeploymentServices.Service.StandardOutput -= new OutputHandler(Service_StandardOutput);
                     }
                     catch (Exception ex)
                     {
@@ -309,6 +306,11 @@ namespace Jalnora.Gam.Implanter.UI
                         this.RaiseErrorOutputEvent("\tException message: " + ex.Message);
                         this.RaiseErrorOutputEvent("\tStackTrace: " + ex.StackTrace);
                         _DeployResult = DeployResult.ExceptionOcurred;
+                    }
+                    finally
+                    {
+                        DeploymentServices.Service.ErrorOutput -= new OutputHandler(Service_ErrorOutput);
+                        DeploymentServices.Service.StandardOutput -= new OutputHandler(Service_StandardOutput);
                     }
                 }
                 #endregion
@@ -367,7 +369,7 @@ namespace Jalnora.Gam.Implanter.UI
             parms.KBEnvironmentLanguage = LanguageTypes.CSHARP;
             // Same directory derivation as in CreateDefaultPackageParams, but without the
             // Resources\Platforms subfolder.
-            parms.WorkingDir = Path.GetDirectoryName(Path.GetFullPath(Assembly.GetEntryAssembly().GetFiles()[0].Name));
+            parms.WorkingDir = Path.GetDirectoryName(Path.GetFullPath(Assembly.GetEntryAssembly().Location));
             parms.RepositoryId = GlobalConfiguration.Conf.SelectedRepository.Id;
 
             parms.ExportUsers = GlobalConfiguration.Conf.ExportUsers;
@@ -479,11 +481,10 @@ namespace Jalnora.Gam.Implanter.UI
             GlobalConfiguration.Conf.GetApps(true).ForEach((GlobalConfiguration.App app) => parms.AppsIds.Add(app.Guid));
             #endregion
 
-            // Lambdas cannot be removed, so each export run adds another pair of handlers to the
-            // PackageServices singleton.
-            PackageServices.Service.ErrorOutput += (s, eargs) => this.RaiseErrorOutputEvent(eargs.Data);
+            // Subscribed only while the package is generated.
+            PackageServices.Service.ErrorOutput += DeploymentService_ErrorOutput;
 
-            PackageServices.Service.StandardOutput += (s, eargs) => this.RaiseStandardOutputEvent(eargs.Data);
+            PackageServices.Service.StandardOutput += DeploymentService_StandardOutput;
 
             try
             {
@@ -497,6 +498,11 @@ namespace Jalnora.Gam.Implanter.UI
                 Console.WriteLine("\tMessage: " + e.Message);
                 Console.WriteLine("\tStackTrace: " + e.StackTrace);                
                 return DeployResult.ExceptionOcurred;
+            }
+            finally
+            {
+                PackageServices.Service.ErrorOutput -= DeploymentService_ErrorOutput;
+                PackageServices.Service.StandardOutput -= DeploymentService_StandardOutput;
             }
 
             return DeployResult.Success;
@@ -555,9 +561,7 @@ namespace Jalnora.Gam.Implanter.UI
                     }
                     break;
                 case ExternalProcResult.OperationResult.ProtocolError:
-                    // ProtocolError returns Success, so the collected errors are not printed and
-                    // the success message is shown.
-                    _Result = DeployResult.Success;
+                    _Result = DeployResult.DbmsConnectionError;
                     result.Errors.ForEach((Error error) => _Errors.Add(string.Format("\t{0}(GAM{1}).", error.Message, error.Code)));
                     if (_Errors.Count == 0) // si no hay errores mostramos uno genérico.
                     {
@@ -688,7 +692,7 @@ namespace Jalnora.Gam.Implanter.UI
                 GamVersion = string.Empty,
                 InDeployProcess = true
             };
-            string AssemblyName = Assembly.GetEntryAssembly().GetFiles()[0].Name;
+            string AssemblyName = Assembly.GetEntryAssembly().Location;
             string path = Path.GetFullPath(AssemblyName);
             // Removes the entry assembly file name from its full path, then appends
             // Resources\Platforms. All three directories point there.

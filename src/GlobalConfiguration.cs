@@ -526,7 +526,10 @@ namespace Jalnora.Gam.Implanter.UI
 
             foreach (var keyPair in _Applications)
             {
-                apps.Add(keyPair.Value);
+                if (!onlyToDeploy || keyPair.Value.SelectedToImport)
+                {
+                    apps.Add(keyPair.Value);
+                }
             }
 
 

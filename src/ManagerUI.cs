@@ -292,7 +292,7 @@ namespace Jalnora.Gam.Implanter.UI
             PackageParameters parameters = new PackageParameters();
             // The working directory is the folder of the entry assembly's first file: its file
             // name is removed from its full path, leaving a trailing separator.
-            string exeName = System.Reflection.Assembly.GetEntryAssembly().GetFiles()[0].Name;
+            string exeName = System.Reflection.Assembly.GetEntryAssembly().Location;
             string entryPath = System.IO.Path.GetFullPath(exeName);
             entryPath = entryPath.Replace(System.IO.Path.GetFileName(exeName), "");
             parameters.WorkingDir = parameters.DeployTmpDir = parameters.ExportTmpDir = entryPath;
@@ -308,7 +308,7 @@ namespace Jalnora.Gam.Implanter.UI
             List<DbmsTypes> availableDbmsList = new List<DbmsTypes>();
             PackageParameters parameters = new PackageParameters();
 
-            string exeName = System.Reflection.Assembly.GetEntryAssembly().GetFiles()[0].Name;
+            string exeName = System.Reflection.Assembly.GetEntryAssembly().Location;
             string entryPath = System.IO.Path.GetFullPath(exeName);
             entryPath = entryPath.Replace(System.IO.Path.GetFileName(exeName), "");
             parameters.WorkingDir = parameters.DeployTmpDir = parameters.ExportTmpDir = entryPath;
@@ -321,7 +321,7 @@ namespace Jalnora.Gam.Implanter.UI
         internal WWConnectionFileOutput GenerateConnectionFile()
         {   
             PackageParameters parms = new PackageParameters();
-            string assemblyName = System.Reflection.Assembly.GetEntryAssembly().GetFiles()[0].Name;
+            string assemblyName = System.Reflection.Assembly.GetEntryAssembly().Location;
             string entryPath = System.IO.Path.GetFullPath(assemblyName);
             entryPath = entryPath.Replace(System.IO.Path.GetFileName(assemblyName), "");
             parms.WorkingDir = parms.DeployTmpDir = parms.ExportTmpDir = entryPath;
@@ -389,7 +389,7 @@ namespace Jalnora.Gam.Implanter.UI
                 _PackageParameters.ExportUsers = false;
                 _PackageParameters.GamVersion = String.Empty;
                 _PackageParameters.InDeployProcess = true;
-                string exeName = System.Reflection.Assembly.GetEntryAssembly().GetFiles()[0].Name;
+                string exeName = System.Reflection.Assembly.GetEntryAssembly().Location;
                 string entryPath = System.IO.Path.GetFullPath(exeName);
                 entryPath = entryPath.Replace(System.IO.Path.GetFileName(exeName), "");
                 _PackageParameters.DeployTmpDir = _PackageParameters.WorkingDir = System.IO.Path.Combine(entryPath, "Resources\\Platforms");
@@ -412,17 +412,14 @@ namespace Jalnora.Gam.Implanter.UI
                 // version.
                 string currentPackageGamVersion = string.IsNullOrEmpty(GlobalConfiguration.Conf.PackageFilePath) ? Program.GENERATED_FOR_GAM_VERSION : _PackageParameters.GamVersion;
 
-                // Connection-level outcomes are deliberately treated like success here: the import
-                // flow may create the database, so a missing or new connection still proceeds with
-                // existGamDB deciding whether to create tables.
+                // A missing database is treated like success here: the import flow creates it, so
+                // existGamDB decides whether to create tables.
                 switch (result.Result)
                 {
                     case ExternalProcResult.OperationResult.Success:
                     case ExternalProcResult.OperationResult.ConnectionAlreadyExists:
                     case ExternalProcResult.OperationResult.ConnectionNotFound:
                     case ExternalProcResult.OperationResult.ConnectionNotCreated:
-                    case ExternalProcResult.OperationResult.InvalidDbms:
-                    case ExternalProcResult.OperationResult.InvalidConnectionString:
 
                         // Reorganization is needed only when a schema exists and its version
                         // differs from the one the package (or, without a package, this tool) was
@@ -442,12 +439,17 @@ namespace Jalnora.Gam.Implanter.UI
                     break;
                     case ExternalProcResult.OperationResult.ValidationError:
                         MessageBox.Show(Resources.Strings.CRED_ERROR_MSG, Resources.Strings.GENERIC_ERROR_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                        // Credential and server failures roll the step back so NextStep reshows
+                        // Credential, server and settings failures roll the step back so NextStep reshows
                         // the same page; the default case exits the application instead.
                         _CurrentStep--;
                         break;
                     case ExternalProcResult.OperationResult.ServerError:
                         MessageBox.Show(Resources.Strings.SERVER_ERROR_MSG, Resources.Strings.GENERIC_ERROR_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        _CurrentStep--;
+                        break;
+                    case ExternalProcResult.OperationResult.InvalidDbms:
+                    case ExternalProcResult.OperationResult.InvalidConnectionString:
+                        MessageBox.Show(Resources.Strings.INVALID_DB_ERROR, Resources.Strings.GENERIC_ERROR_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         _CurrentStep--;
                         break;
                     default:
@@ -634,7 +636,7 @@ namespace Jalnora.Gam.Implanter.UI
                 if (_CurrentStep == 1)
                 {
                     PackageParameters parms = new PackageParameters();
-                    string entryName = System.Reflection.Assembly.GetEntryAssembly().GetFiles()[0].Name;
+                    string entryName = System.Reflection.Assembly.GetEntryAssembly().Location;
                     string entryPath = System.IO.Path.GetFullPath(entryName);
                     parms.WorkingDir = parms.DeployTmpDir = parms.ExportTmpDir = entryPath.Replace(System.IO.Path.GetFileName(entryName), "");
                     parms.OverwriteConfig = true;
@@ -702,7 +704,7 @@ namespace Jalnora.Gam.Implanter.UI
                 if (_CurrentStep == 2 && !GlobalConfiguration.Conf.RepositoriesEstablished)
                 {
                     PackageParameters parms = new PackageParameters();
-                    string entryName = System.Reflection.Assembly.GetEntryAssembly().GetFiles()[0].Name;
+                    string entryName = System.Reflection.Assembly.GetEntryAssembly().Location;
                     string entryPath = System.IO.Path.GetFullPath(entryName);
                     parms.WorkingDir = parms.DeployTmpDir = parms.ExportTmpDir = entryPath.Replace(System.IO.Path.GetFileName(entryName), "");
                     parms.OverwriteConfig = true;
@@ -789,7 +791,7 @@ namespace Jalnora.Gam.Implanter.UI
                 if (_CurrentStep == 1)
                 {
                     PackageParameters parms = new PackageParameters();
-                    string entryName = System.Reflection.Assembly.GetEntryAssembly().GetFiles()[0].Name;
+                    string entryName = System.Reflection.Assembly.GetEntryAssembly().Location;
                     string entryPath = System.IO.Path.GetFullPath(entryName);
                     parms.WorkingDir = parms.ExportTmpDir = parms.DeployTmpDir = entryPath.Replace(System.IO.Path.GetFileName(entryName), "");
                     parms.OverwriteConfig = true;
@@ -848,7 +850,7 @@ namespace Jalnora.Gam.Implanter.UI
                 if (_CurrentStep == 2)
                 {
                     PackageParameters parms = new PackageParameters();
-                    string entryName = System.Reflection.Assembly.GetEntryAssembly().GetFiles()[0].Name;
+                    string entryName = System.Reflection.Assembly.GetEntryAssembly().Location;
                     string entryPath = System.IO.Path.GetFullPath(entryName);
                     parms.WorkingDir = parms.ExportTmpDir = parms.DeployTmpDir = entryPath.Replace(System.IO.Path.GetFileName(entryName), "");
                     parms.OverwriteConfig = true;
@@ -919,7 +921,7 @@ namespace Jalnora.Gam.Implanter.UI
                 if (_CurrentStep == 1)
                 {
                     PackageParameters parms = new PackageParameters();
-                    string entryName = System.Reflection.Assembly.GetEntryAssembly().GetFiles()[0].Name;
+                    string entryName = System.Reflection.Assembly.GetEntryAssembly().Location;
                     string entryPath = System.IO.Path.GetFullPath(entryName);
                     entryPath = entryPath.Replace(System.IO.Path.GetFileName(entryName), "");
                     parms.WorkingDir = parms.ExportTmpDir = parms.DeployTmpDir = entryPath;
@@ -969,7 +971,7 @@ namespace Jalnora.Gam.Implanter.UI
                 if (_CurrentStep == 2 && !String.IsNullOrEmpty(GlobalConfiguration.Conf.CurrentGamVersion))
                 {
                     PackageParameters parms = new PackageParameters();
-                    string entryName = System.Reflection.Assembly.GetEntryAssembly().GetFiles()[0].Name;
+                    string entryName = System.Reflection.Assembly.GetEntryAssembly().Location;
                     string entryPath = System.IO.Path.GetFullPath(entryName);
                     entryPath = entryPath.Replace(System.IO.Path.GetFileName(entryName), "");
                     parms.WorkingDir = parms.ExportTmpDir = parms.DeployTmpDir = entryPath;
@@ -1035,11 +1037,11 @@ namespace Jalnora.Gam.Implanter.UI
                         _PackageParameters.DoNotDeleteDeployTmpDir = true;
                         _PackageParameters.InDeployProcess = false;
                         _PackageParameters.DeployTmpDir = 
-                            System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(System.Reflection.Assembly.GetEntryAssembly().GetFiles()[0].Name)), "Resources\\Platforms");
+                            System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(System.Reflection.Assembly.GetEntryAssembly().Location)), "Resources\\Platforms");
                         _PackageParameters.PackageFileNotSpecified = true;
                         _PackageParameters.KBEnvironmentDbms = GlobalConfiguration.Conf.DbmsType;
                         _PackageParameters.KBEnvironmentDbmsVersion = GlobalConfiguration.Conf.DbmsVersion;
-                        _PackageParameters.WorkingDir = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(System.Reflection.Assembly.GetEntryAssembly().GetFiles()[0].Name));                        
+                        _PackageParameters.WorkingDir = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(System.Reflection.Assembly.GetEntryAssembly().Location));                        
                     }
                     else
                     {
@@ -1234,7 +1236,7 @@ namespace Jalnora.Gam.Implanter.UI
                 _PackageParameters.ExportUsers = false;
                 _PackageParameters.GamVersion = String.Empty;
                 _PackageParameters.InDeployProcess = true;
-                string exeName = System.Reflection.Assembly.GetEntryAssembly().GetFiles()[0].Name;
+                string exeName = System.Reflection.Assembly.GetEntryAssembly().Location;
                 string entryPath = System.IO.Path.GetFullPath(exeName);
                 entryPath = entryPath.Replace(System.IO.Path.GetFileName(exeName), "");
                 _PackageParameters.DeployTmpDir = _PackageParameters.WorkingDir = System.IO.Path.Combine(entryPath, "Resources\\Platforms");
@@ -1242,18 +1244,19 @@ namespace Jalnora.Gam.Implanter.UI
                 
             }
 
-            // These handlers are added on every run and never removed, so repeated deployments
-            // forward each output line once per run so far.
-            DeploymentServices.Service.ErrorOutput += delegate(object s, DataEventArgs eargs)
-                {
-                    this.FireErrorOutput(eargs.Data);                     
-                };
+            // Subscribed only while DeployPackage runs.
+            DeploymentServices.Service.ErrorOutput += Service_ErrorOutput;
 
-            DeploymentServices.Service.StandardOutput += delegate(object s, DataEventArgs eargs)
-                {
-                    this.FireStandardOutput(eargs.Data);                     
-                };
-            DeploymentServices.Service.DeployPackage(_PackageParameters);
+            DeploymentServices.Service.StandardOutput += Service_StandardOutput;
+            try
+            {
+                DeploymentServices.Service.DeployPackage(_PackageParameters);
+            }
+            finally
+            {
+                DeploymentServices.Service.ErrorOutput -= Service_ErrorOutput;
+                DeploymentServices.Service.StandardOutput -= Service_StandardOutput;
+            }
 
             // After a package-less import a connection.gam is written in the current directory,
             // filtered to the default admin repository and its connection name.
@@ -1292,18 +1295,33 @@ namespace Jalnora.Gam.Implanter.UI
         }
         private void DeployWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A worker that threw has no result: its exception is shown and the run fails.
+            if (e.Error != null)
+            {
+                FireErrorOutput(e.Error.Message);
+                if (DeploymentCompleted != null)
+                    DeploymentCompleted(this, new DeploymentCompletedEventArgs { Canceled = false, FinishMessage = e.Error.Message, Success = false });
+                return;
+            }
             if (DeploymentCompleted != null)
             {
                 DateTime start = (DateTime)((object[])e.Result)[0];
                 PackageParameters parms = (PackageParameters)((object[])e.Result)[1];                
 
-                // Completion is always reported as successful and not cancelled; failures inside
-                // the deploy are only visible through the output events.
+                // A deploy that ran to its end is reported as successful and not cancelled;
+                // failures inside it are only visible through the output events.
                 DeploymentCompleted(this, new DeploymentCompletedEventArgs { Canceled = false, FinishMessage = "Export fisinhed", Success = true, TimeDuration = DateTime.Now - start });
             }
         }
         private void PackageWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                FireErrorOutput(e.Error.Message);
+                if (PackageCompleted != null)
+                    PackageCompleted(this, new PackageCompletedEventArgs { Canceled = false, FinishMessage = e.Error.Message, Success = false });
+                return;
+            }
             if (PackageCompleted != null)
             {
                 DateTime start = (DateTime)((object[])e.Result)[0];
@@ -1336,7 +1354,7 @@ namespace Jalnora.Gam.Implanter.UI
             parms.KBEnvironmentDbmsVersion = GlobalConfiguration.Conf.DbmsVersion;
             parms.KBEnvironmentLanguage = LanguageTypes.CSHARP;
 
-            string exeName = System.Reflection.Assembly.GetEntryAssembly().GetFiles()[0].Name;
+            string exeName = System.Reflection.Assembly.GetEntryAssembly().Location;
             string entryPath = System.IO.Path.GetFullPath(exeName);
             parms.WorkingDir = entryPath.Replace(System.IO.Path.GetFileName(exeName), "");            
             parms.RepositoryId = GlobalConfiguration.Conf.SelectedRepository.Id;
@@ -1367,20 +1385,29 @@ namespace Jalnora.Gam.Implanter.UI
                 {
                     parms.AppsIds.Add(app.Guid);
                 });
-            // As with the deploy worker, handlers accumulate across runs because they are never
-            // detached.
-            PackageServices.Service.ErrorOutput += delegate(object s, DataEventArgs eargs)
-            {
-                FireErrorOutput(eargs.Data);
-            };
+            // As with the deploy worker, subscribed only while the package is generated.
+            PackageServices.Service.ErrorOutput += Service_ErrorOutput;
 
-            PackageServices.Service.StandardOutput += delegate(object s, DataEventArgs eargs)
+            PackageServices.Service.StandardOutput += Service_StandardOutput;
+            try
             {
-                FireStandardOutput(eargs.Data);
-            };
-            PackageServices.Service.GenerateGamPackage(parms, true);
+                PackageServices.Service.GenerateGamPackage(parms, true);
+            }
+            finally
+            {
+                PackageServices.Service.ErrorOutput -= Service_ErrorOutput;
+                PackageServices.Service.StandardOutput -= Service_StandardOutput;
+            }
             e.Result = new object[]{start, parms};
         }        
+        private void Service_StandardOutput(object sender, DataEventArgs eargs)
+        {
+            FireStandardOutput(eargs.Data);
+        }
+        private void Service_ErrorOutput(object sender, DataEventArgs eargs)
+        {
+            FireErrorOutput(eargs.Data);
+        }
         private void FireStandardOutput(string output)
         {
             if (StandardOutput != null)
@@ -1434,7 +1461,7 @@ namespace Jalnora.Gam.Implanter.UI
             {
                 ExternalProcResult result;
                 PackageParameters parms = new PackageParameters();
-                string exeName = System.Reflection.Assembly.GetEntryAssembly().GetFiles()[0].Name;
+                string exeName = System.Reflection.Assembly.GetEntryAssembly().Location;
                 string entryPath = System.IO.Path.GetFullPath(exeName);
                 parms.WorkingDir = parms.ExportTmpDir = parms.DeployTmpDir = entryPath.Replace(System.IO.Path.GetFileName(exeName), "");
                 parms.OverwriteConfig = true;

@@ -555,10 +555,10 @@ namespace Jalnora.Gam.Implanter.UI
 					i++;
 					if (i < args.Length)
 					{
-						short serverPort;
-						// The port must fit in a short (-32768..32767). It is stored re-formatted,
-						// so "01433" becomes "1433".
-						if (short.TryParse(args[i], out serverPort))
+						ushort serverPort;
+						// The port must fit in an unsigned short (0..65535). It is stored
+						// re-formatted, so "01433" becomes "1433".
+						if (ushort.TryParse(args[i], out serverPort))
 						{
 							GlobalConfiguration.Conf.SrvPort = serverPort.ToString();
 						}
@@ -782,6 +782,12 @@ namespace Jalnora.Gam.Implanter.UI
 								RepositoryCreationConfiguration.Conf.CreateNewWithNewData, args[i],
 									new NewRepositorySettings());
 						}
+						else
+						{
+							GlobalConfiguration.Conf.RepositoryCreationConf = new RepositoryCreationConfiguration(
+								GlobalConfiguration.Conf.RepositoryCreationConf.CreationConf, args[i],
+									GlobalConfiguration.Conf.RepositoryCreationConf.RepoSettings);
+						}
 					}
 					else
 					{
@@ -812,8 +818,9 @@ namespace Jalnora.Gam.Implanter.UI
 				}
 			}
 
-			if (success && (presentVars | (int)CmdLineCommands.Repository) != 0 &&
-				(presentVars | (int)CmdLineCommands.Export) == 0 &&
+			if (success && (presentVars & (int)CmdLineCommands.PkgFilePath) != 0 &&
+				(presentVars & (int)CmdLineCommands.Repository) == 0 &&
+				(presentVars & (int)CmdLineCommands.Export) == 0 &&
 				!File.Exists(GlobalConfiguration.Conf.PackageFilePath))
 			{
 				success = false;

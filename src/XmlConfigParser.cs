@@ -18,8 +18,7 @@ namespace Jalnora.Gam.Implanter.UI
         /// <summary>
         /// Returns true only when every section needed for the process type was found and closed. A
         /// parse error, such as a non-numeric dbmscode or a boolean other than "true" or "false",
-        /// is written to the console. The method then returns the result of the last section that
-        /// finished, or false if none did.
+        /// is written to the console and the method returns false.
         /// </summary>
         public bool LoadConfiguration(string xmlPath)
         {
@@ -79,6 +78,7 @@ namespace Jalnora.Gam.Implanter.UI
                 catch (Exception ex)
                 {
                     Console.WriteLine("ex: " + ex.Message + "; stk: " + ex.StackTrace);
+                    isOk = false;
                 }
             }
             return isOk;

@@ -127,7 +127,7 @@ namespace Jalnora.Gam.Implanter.Tests
                 var again = Tool.Run(source.Args("-process_type", "import", "-file", package));
                 Assert.Equal(Tool.Code(DeployResult.DbmsFatalError), again.Item1);
 
-                var allowed = Tool.Run(source.Args("-process_type", "import", "-file", package, "-repositoryGuid", "22222222-2222-2222-2222-222222222222", "-allowUsingExistingNamespace"));
+                var allowed = Tool.Run(source.Args("-process_type", "import", "-file", package, "-allowUsingExistingNamespace", "-repositoryGuid", "22222222-2222-2222-2222-222222222222"));
                 Assert.True(allowed.Item1 == 0, allowed.Item2);
                 Assert.Single(source.Rows("SELECT guid FROM gam_repository WHERE guid = '22222222-2222-2222-2222-222222222222'"));
             }
@@ -139,7 +139,7 @@ namespace Jalnora.Gam.Implanter.Tests
             using (var db = new TestDb("pg"))
             {
                 var missing = Tool.Run(db.Args("-process_type", "import", "-file", "/nonexistent/p.gam"));
-                Assert.Equal(Tool.Code(DeployResult.InvalidPackage), missing.Item1);
+                Assert.Equal(Tool.Code(DeployResult.InvalidPackagePath), missing.Item1);
 
                 string notPackage = Tool.TempPath("text.gam");
                 File.WriteAllText(notPackage, "not a zip");

@@ -95,6 +95,9 @@ namespace Jalnora.Gam.Implanter.Tests
                 Assert.Equal(Tool.Code(DeployResult.DbmsConnectionError), noServer.Item1);
                 Assert.DoesNotContain("StackTrace", noServer.Item2);
                 Assert.DoesNotContain("   at ", noServer.Item2);
+
+                var badAttrs = Tool.Run(db.Args("-process_type", "import", "-conn_string_additional_args", "Foo=bar"));
+                Assert.Equal(Tool.Code(DeployResult.DbmsConnectionError), badAttrs.Item1);
             }
         }
 

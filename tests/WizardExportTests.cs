@@ -66,6 +66,9 @@ namespace Jalnora.Gam.Implanter.Tests
                     apps.SetItemChecked(i, apps.Items[i].ToString().StartsWith("Mobile"));
                 }
                 wizard.Next();
+                // The page is built again from the saved choice, which the next save keeps.
+                wizard.Back();
+                wizard.Next();
 
                 string package = Tool.TempPath("wizard.gam");
                 wizard.Find<TextBox>("TxtFilePath").Text = package;
@@ -86,6 +89,28 @@ namespace Jalnora.Gam.Implanter.Tests
                 string repo = target.Rows("SELECT guid FROM gam_repository WHERE guid <> '" + TestDb.Master + "'").Single();
                 Assert.Equal(new[] { "Clerk" }, target.Rows("SELECT name FROM gam_role WHERE repository_guid = '" + repo + "'"));
                 Assert.Equal(new[] { "app-2" }, target.Rows("SELECT guid FROM gam_application WHERE repository_guid = '" + repo + "'"));
+            }
+        }
+
+        [Fact]
+        public void ExportThatCannotWriteItsFileIsReportedAsFailed()
+        {
+            using (var db = PackageTests.SalesDb("pg"))
+            using (var wizard = new Wizard())
+            {
+                Start(wizard, "RbExport", db);
+                var repositories = wizard.Find<ComboBox>("CbxRepositories");
+                repositories.SelectedItem = repositories.Items.OfType<Repository>().Single(r => r.Id == TestDb.Repo);
+                wizard.Next();
+                wizard.Next();
+                wizard.Find<TextBox>("TxtFilePath").Text = Path.Combine(Tool.TempPath("missing"), "wizard.gam");
+                wizard.Next();
+                wizard.Next();
+
+                Assert.IsType<PackagerStepSeven>(wizard.Page);
+                wizard.WaitFor(() => wizard.Find<Label>("LblResult").Text != string.Empty);
+                Assert.Equal(Strings.FormatDEPLOY_RESULT(Strings.DEPLOY_FAIL), wizard.Find<Label>("LblResult").Text);
+                Assert.True(wizard.Find<Button>("BtnNext").Enabled);
             }
         }
 

@@ -147,6 +147,12 @@ namespace Jalnora.Gam.Implanter.Tests
                 Assert.Equal(db.Name, wizard.Find<TextBox>("TxtDbName").Text);
 
                 wizard.Find<TextBox>("TxtPassword").Text = TestDb.Pass;
+                wizard.Find<TextBox>("TxtAddAttrs").Text = "Foo=bar";
+                wizard.Next();
+                Assert.Equal(new[] { Strings.CRED_ERROR_MSG, Strings.INVALID_DB_ERROR }, wizard.Messages);
+                Assert.IsType<ImplanterStepTwo>(wizard.Page);
+
+                wizard.Find<TextBox>("TxtAddAttrs").Text = string.Empty;
                 wizard.Next();
                 Assert.IsType<ImplanterStepSix>(wizard.Page);
             }

@@ -127,6 +127,9 @@ namespace Jalnora.Gam.Implanter.Tests
             Assert.Equal(Tool.Code(DeployResult.InvalidConfigurationFile), run.Item1);
             Assert.Contains("The configuration file specified has an invalid format.", run.Item2);
             Assert.Contains("List of arguments:", run.Item2);
+
+            File.WriteAllText(path, "<config><generalsettings><processtype>import</processtype></generalsettings><dbmssettings><dbmscode>abc</dbmscode></dbmssettings></config>");
+            Assert.Equal(Tool.Code(DeployResult.InvalidConfigurationFile), Tool.Run("-xml_config_path", path).Item1);
         }
     }
 }

@@ -169,9 +169,10 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 		{
 			Enabled = true;
 
-            WWConnectionFileOutput output = (WWConnectionFileOutput)e.Result;
-			// Success means a non-null output with status code 0. Any other outcome enables Back
-			// so the user can return to step one. Next (Close) is enabled either way.
+            WWConnectionFileOutput output = e.Error == null ? (WWConnectionFileOutput)e.Result : null;
+			// Success means a non-null output with status code 0. Any other outcome, a worker
+			// that threw included, enables Back so the user can return to step one. Next (Close)
+			// is enabled either way.
 			if ( output != null && output.Status.Code == 0 )
 				MessageBox.Show( Strings.GEN_CONNECTION_FILE_FINISH_OK, Strings.GENERAL_DLG_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Information );
 			else

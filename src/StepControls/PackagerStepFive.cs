@@ -159,8 +159,9 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
         private void TxtFilePath_TextChanged(object sender, EventArgs e)
         {
             // Next is allowed only when the path has a file name part, so "C:\out\" alone keeps it
-            // disabled. The extension is not required here because Leave adds it.
-            HasNext = !string.IsNullOrEmpty(TxtFilePath.Text) && !string.IsNullOrEmpty(Path.GetFileName(TxtFilePath.Text));
+            // disabled, and no character that paths cannot hold. The extension is not required
+            // here because Leave adds it.
+            HasNext = !string.IsNullOrEmpty(TxtFilePath.Text) && TxtFilePath.Text.IndexOfAny(Path.GetInvalidPathChars()) < 0 && !string.IsNullOrEmpty(Path.GetFileName(TxtFilePath.Text));
         }
 
         private void TxtFilePath_Leave(object sender, EventArgs e)
@@ -175,6 +176,9 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
         /// </summary>
         private string CompletePackageFileNameWithExtension(string filePath)
         {
+            // A path with characters that paths cannot hold is returned unchanged.
+            if (filePath.IndexOfAny(Path.GetInvalidPathChars()) >= 0)
+                return filePath;
             string fileName = Path.GetFileName(filePath);
             // A path with no file name part, such as "C:\out\" or an empty string, is returned
             // unchanged.

@@ -311,7 +311,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 			List<TreeRoleNode> lstR = ManagerUI.Manager.GetRolesByRepository(GlobalConfiguration.Conf.SelectedRepository.Id, ((Common.TreeRoleNode)e.Node.Tag).Id);
 
 			// Children are reloaded on every expand and dropped on collapse, so checks below this
-			// node are lost and replaced by the parent's state.
+			// node are lost and replaced by the parent's state or the saved choice.
 			e.Node.Nodes.Clear();
 
 			_CheckingNode = e.Node;
@@ -320,8 +320,8 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 			{
 				TreeNode node = CreateTreeNodeForTreeRole(role);
 				// Children copy the parent's state so a checked parent keeps an all-checked
-				// subtree.
-				node.Checked = e.Node.Checked;
+				// subtree; a saved chosen role is checked again.
+				node.Checked = e.Node.Checked || GlobalConfiguration.Conf.ChoosenRolesGuid.Contains(role.Guid);
 				e.Node.Nodes.Add(node);
 			}
 			_CheckingNode = null;
@@ -370,6 +370,8 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 				if (GlobalConfiguration.Conf.ExportAllRoles || GlobalConfiguration.Conf.ChoosenRolesGuid.Contains(role.Guid))
 					((TreeNode)role.Tag).Checked = true;
 			});
+			// Saved roles below the roots get their nodes by loading the levels above them.
+			LoadChosenRoles(TViewRoles.Nodes, GlobalConfiguration.Conf.ChoosenRolesGuid.FindAll(guid => !m_RootRoles.Exists(role => role.Guid == guid)));
 
 			BtnSelectAll.Text = ThereAreNoSelectedRoles() ?
 								Resources.Strings.SELECT_ALL :
@@ -401,6 +403,25 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 			role.Tag = node;
 
 			return node;
+		}
+
+		/// <summary>
+		/// Loads the children of the unchecked nodes, level by level, until every role in hidden
+		/// has a node.
+		/// </summary>
+		private void LoadChosenRoles(TreeNodeCollection nodes, List<string> hidden)
+		{
+			foreach (TreeNode node in nodes)
+			{
+				if (hidden.Count == 0)
+					return;
+				if (node.Checked)
+					continue;
+				TViewRoles_BeforeExpand(TViewRoles, new TreeViewCancelEventArgs(node, false, TreeViewAction.Expand));
+				foreach (TreeNode child in node.Nodes)
+					hidden.Remove(((TreeRoleNode)child.Tag).Guid);
+				LoadChosenRoles(node.Nodes, hidden);
+			}
 		}
 
 		private bool ThereAreNoSelectedRoles()
