@@ -129,11 +129,11 @@ namespace Jalnora.Gam.Implanter.UI
 
                         _PackageParams.NewRepoConf.AllowUseExistingNamespace = GlobalConfiguration.Conf.RepositoryCreationConf != null && GlobalConfiguration.Conf.RepositoryCreationConf.RepoSettings.AllowUseExistingNamespace;
 
-                        string _ExportedRole;
+                        string _AdminRoleGuid;
                         // The admin role GUID is looked up by the fixed role name "Administrator"
                         // in the package, not read from configuration.
-                        DeploymentServices.Service.GetRoleExportedRoleByName(_PackageParams, "Administrator", out _ExportedRole);
-                        _PackageParams.AdminRoleGuid = _ExportedRole;
+                        DeploymentServices.Service.GetRoleExportedRoleByName(_PackageParams, "Administrator", out _AdminRoleGuid);
+                        _PackageParams.AdminRoleGuid = _AdminRoleGuid;
                         _PackageParams.UseThisRepositoryGUID = GlobalConfiguration.Conf.RepositoryCreationConf != null ? GlobalConfiguration.Conf.RepositoryCreationConf.RepositoryGuid : string.Empty;
 
                         #endregion
@@ -148,7 +148,7 @@ namespace Jalnora.Gam.Implanter.UI
                 // ANDed with these values.
                 GlobalConfiguration.Conf.CanDeployRepositoryConf = _PackageParams.ExportRepositoryConf;
                 GlobalConfiguration.Conf.CanDeployRoles = _PackageParams.ExportAllRoles;
-                GlobalConfiguration.Conf.CanDeploySecPolicices = _PackageParams.ExportSecurityPolicies;
+                GlobalConfiguration.Conf.CanDeploySecPolicies = _PackageParams.ExportSecurityPolicies;
                 GlobalConfiguration.Conf.CanDeployUsers = _PackageParams.ExportUsers;
 
                 _PackageParams.ApplicationsToImport = new PackageParameters.AppsToImport();
@@ -160,12 +160,12 @@ namespace Jalnora.Gam.Implanter.UI
                 if (GlobalConfiguration.Conf.NoGuiParameters.ApplicationsImportType != GlobalConfiguration.NoGuiConf.AppsImportType.None)
                 {
                     // True when the mode is All, and then every exported application is imported
-                    // with permissions. Despite the name, it does not mean None.
-                    bool _ImportconfNone = GlobalConfiguration.Conf.NoGuiParameters.ApplicationsImportType == GlobalConfiguration.NoGuiConf.AppsImportType.All;
+                    // with permissions.
+                    bool _ImportAllApps = GlobalConfiguration.Conf.NoGuiParameters.ApplicationsImportType == GlobalConfiguration.NoGuiConf.AppsImportType.All;
 
                     foreach (Application appToImport in _PackageParams.ExportedApplications)
                     {
-                        if (_ImportconfNone)
+                        if (_ImportAllApps)
                         {
                             _PackageParams.ApplicationsToImport.CustomImportType.Add(new PackageParameters.AppsToImport.App(appToImport.Guid, true, true));
                         }
@@ -203,7 +203,7 @@ namespace Jalnora.Gam.Implanter.UI
 
                 _PackageParams.UpdateRepo = (GlobalConfiguration.Conf.NoGuiParameters.ImportRepoSettings || _ImportSettings) && GlobalConfiguration.Conf.CanDeployRepositoryConf && !isUpdate;
                 _PackageParams.UpdateRoles = (GlobalConfiguration.Conf.NoGuiParameters.ImportRoles || _ImportSettings) && GlobalConfiguration.Conf.CanDeployRoles;
-                _PackageParams.UpdateSecPolicies = (GlobalConfiguration.Conf.NoGuiParameters.ImportSecurityPolicies || _ImportSettings) && GlobalConfiguration.Conf.CanDeploySecPolicices && !isUpdate;
+                _PackageParams.UpdateSecPolicies = (GlobalConfiguration.Conf.NoGuiParameters.ImportSecurityPolicies || _ImportSettings) && GlobalConfiguration.Conf.CanDeploySecPolicies && !isUpdate;
                 _PackageParams.UpdateUsers = (GlobalConfiguration.Conf.NoGuiParameters.ImportUsers || _ImportSettings) && GlobalConfiguration.Conf.CanDeployUsers && !isUpdate;
                 _PackageParams.UpdateAuthenticationTypes = (GlobalConfiguration.Conf.NoGuiParameters.ImportAuthenticationTypes || _ImportSettings) && !isUpdate;
                 _PackageParams.UseExportedRepositoryConnection = (GlobalConfiguration.Conf.ImportRepoConnections || GlobalConfiguration.Conf.NoGuiParameters.ImportRepoConnections) && GlobalConfiguration.Conf.CanDeployRepositoryConf && !isUpdate;
@@ -215,14 +215,13 @@ namespace Jalnora.Gam.Implanter.UI
                 _PackageParams.AdminUserName = GlobalConfiguration.Conf.GamAdminName;
                 _PackageParams.AdminUserPass = GlobalConfiguration.Conf.GamAdminPass;
 
-                bool _ThereWAsError = false;
+                bool _ThereWasError = false;
 
                 this.RaiseStandardOutputEvent(string.Format("{0}{1}{0}", SEPARATOR, "Searching for existing GAM in database"));
 
                 string version;
                 bool gamExists;
-                // Blocks on the task's Result. The version check decides whether tables are
-                // created, reorganised or left alone.
+                // The version check decides whether tables are created, reorganised or left alone.
                 ExternalProcResult.OperationResult _Result = GamServices.Service.CheckGamVersion(_PackageParams.DBConnections, _PackageParams, out gamExists, out version).Result;
 
                 switch (_Result)
@@ -261,12 +260,12 @@ namespace Jalnora.Gam.Implanter.UI
                         break;
                     case ExternalProcResult.OperationResult.InvalidCredentials:
                         this.RaiseErrorOutputEvent("The given username or password are incorrect.");
-                        _ThereWAsError = true;
+                        _ThereWasError = true;
                         _DeployResult = DeployResult.DbmsCredentialError;
                         break;
                     case ExternalProcResult.OperationResult.FatalError:
                         this.RaiseErrorOutputEvent("A fatal error ocurred when retrieving GAM version information from database.");
-                        _ThereWAsError = true;
+                        _ThereWasError = true;
                         _DeployResult = DeployResult.DbmsFatalError;
                         break;
                     case ExternalProcResult.OperationResult.ServerError:
@@ -274,18 +273,18 @@ namespace Jalnora.Gam.Implanter.UI
                     case ExternalProcResult.OperationResult.DbSettingsCheckError:
                     case ExternalProcResult.OperationResult.ConnectionError:
                         this.RaiseErrorOutputEvent("Server error. Verify that server conection parameters are correct.");
-                        _ThereWAsError = true;
+                        _ThereWasError = true;
                         _DeployResult = DeployResult.DbmsConnectionError;
                         break;
                     default:
                         this.RaiseErrorOutputEvent("Unknown error at find GAM version");
-                        _ThereWAsError = true;
+                        _ThereWasError = true;
                         _DeployResult = DeployResult.UnknownError;
                         break;
                 }
 
 
-                if (!_ThereWAsError)
+                if (!_ThereWasError)
                 {
                     try
                     {
@@ -482,9 +481,9 @@ namespace Jalnora.Gam.Implanter.UI
             #endregion
 
             // Subscribed only while the package is generated.
-            PackageServices.Service.ErrorOutput += DeploymentService_ErrorOutput;
+            PackageServices.Service.ErrorOutput += PackageService_ErrorOutput;
 
-            PackageServices.Service.StandardOutput += DeploymentService_StandardOutput;
+            PackageServices.Service.StandardOutput += PackageService_StandardOutput;
 
             try
             {
@@ -501,8 +500,8 @@ namespace Jalnora.Gam.Implanter.UI
             }
             finally
             {
-                PackageServices.Service.ErrorOutput -= DeploymentService_ErrorOutput;
-                PackageServices.Service.StandardOutput -= DeploymentService_StandardOutput;
+                PackageServices.Service.ErrorOutput -= PackageService_ErrorOutput;
+                PackageServices.Service.StandardOutput -= PackageService_StandardOutput;
             }
 
             return DeployResult.Success;
@@ -692,11 +691,11 @@ namespace Jalnora.Gam.Implanter.UI
                 GamVersion = string.Empty,
                 InDeployProcess = true
             };
-            string AssemblyName = Assembly.GetEntryAssembly().Location;
-            string path = Path.GetFullPath(AssemblyName);
+            string _AssemblyPath = Assembly.GetEntryAssembly().Location;
+            string path = Path.GetFullPath(_AssemblyPath);
             // Removes the entry assembly file name from its full path, then appends
             // Resources\Platforms. All three directories point there.
-            _Params.DeployTmpDir = _Params.ExportTmpDir = _Params.WorkingDir = Path.Combine(path.Replace(Path.GetFileName(AssemblyName), ""), @"Resources\Platforms");
+            _Params.DeployTmpDir = _Params.ExportTmpDir = _Params.WorkingDir = Path.Combine(path.Replace(Path.GetFileName(_AssemblyPath), ""), @"Resources\Platforms");
             _Params.ReorgTables = false;
             _Params.CreateTables = false;
             // The deploy directory is the tool's own resource folder, so it must not be deleted
@@ -706,12 +705,12 @@ namespace Jalnora.Gam.Implanter.UI
             return _Params;
         }
 
-        private void DeploymentService_StandardOutput(object sender, DataEventArgs data)
+        private void PackageService_StandardOutput(object sender, DataEventArgs data)
         {
             this.RaiseStandardOutputEvent(data.Data);
         }
 
-        private void DeploymentService_ErrorOutput(object sender, DataEventArgs data)
+        private void PackageService_ErrorOutput(object sender, DataEventArgs data)
         {
             this.RaiseErrorOutputEvent(data.Data);
         }

@@ -204,7 +204,7 @@ namespace Jalnora.Gam.Implanter.UI
 
         public bool CanDeployRepositoryConf { get; set; }
         public bool CanDeployRoles { get; set; }
-        public bool CanDeploySecPolicices { get; set; }
+        public bool CanDeploySecPolicies { get; set; }
         public bool CanDeployUsers { get; set; }
         public bool MustReorgGamTables { get; set; }
         public bool MustCreateGamTables { get; set; }
@@ -285,7 +285,7 @@ namespace Jalnora.Gam.Implanter.UI
 
                     _ImportRepoSettings = Conf.CanDeployRepositoryConf && !sameRepo;
                     _ImportRoles = Conf.CanDeployRoles;
-                    _ImportSecurityPolicies = Conf.CanDeploySecPolicices && !sameRepo;
+                    _ImportSecurityPolicies = Conf.CanDeploySecPolicies && !sameRepo;
                     _ImportUsers = Conf.CanDeployUsers && !sameRepo;
                     // Authentication types are imported only when no existing repository is
                     // selected.
@@ -797,10 +797,10 @@ namespace Jalnora.Gam.Implanter.UI
             #region Constructors
             public Platform()
             { }
-            public Platform(DbmsTypes dbms, bool isChekced)
+            public Platform(DbmsTypes dbms, bool isChecked)
             {
                 Dbms = dbms;
-                IsChecked = isChekced;
+                IsChecked = isChecked;
             }
             #endregion // Constructors
 

@@ -97,13 +97,13 @@ namespace Jalnora.Gam.Implanter.UI
                 typeof(UI.StepControls.PackagerStepSix),
                 typeof(UI.StepControls.PackagerStepSeven)
             };
-        private static Type[] _UpdateConnectionFile = new Type[] {
+        private static Type[] _GenerateConnectionFileStepControlsOrder = new Type[] {
                 typeof(UI.StepControls.ImplanterStepTwo),
                 typeof(UI.StepControls.PackagerStepOne),
                 typeof(UI.StepControls.GenerateConnectionFileStepOne),
                 typeof(UI.StepControls.GenerateConnectionFileStepTwo)
             };
-        private static Type[] _CreateGamDbControlsOreder = new Type[] {
+        private static Type[] _RestartGamDbStepControlsOrder = new Type[] {
                 typeof(UI.StepControls.ImplanterStepTwo),
                 typeof(UI.StepControls.PackagerStepOne),
                 typeof(UI.StepControls.ImplanterStepSeven)
@@ -149,10 +149,10 @@ namespace Jalnora.Gam.Implanter.UI
                             _StepControlsOrder = _ImportStepControlsOrder;
                             break;
                         case DeployProcessTypes.GenerateConnectionGamFile:
-                            _StepControlsOrder = _UpdateConnectionFile;
+                            _StepControlsOrder = _GenerateConnectionFileStepControlsOrder;
                             break;
                         case DeployProcessTypes.RestartGamDb:
-                            _StepControlsOrder = _CreateGamDbControlsOreder;
+                            _StepControlsOrder = _RestartGamDbStepControlsOrder;
                             break;
                     }
                 }
@@ -270,7 +270,7 @@ namespace Jalnora.Gam.Implanter.UI
 
                 GlobalConfiguration.Conf.CanDeployRepositoryConf = _PackageParameters.ExportRepositoryConf;
                 GlobalConfiguration.Conf.CanDeployRoles = _PackageParameters.ExportAllRoles;
-                GlobalConfiguration.Conf.CanDeploySecPolicices = _PackageParameters.ExportSecurityPolicies;
+                GlobalConfiguration.Conf.CanDeploySecPolicies = _PackageParameters.ExportSecurityPolicies;
                 GlobalConfiguration.Conf.CanDeployUsers = _PackageParameters.ExportUsers;
 
                 _PackageParameters.InDeployProcess = true;
@@ -305,7 +305,6 @@ namespace Jalnora.Gam.Implanter.UI
         }
         public List<DbmsTypes> GetAvailableDbms()
         {
-            List<DbmsTypes> availableDbmsList = new List<DbmsTypes>();
             PackageParameters parameters = new PackageParameters();
 
             string exeName = System.Reflection.Assembly.GetEntryAssembly().Location;
@@ -321,9 +320,9 @@ namespace Jalnora.Gam.Implanter.UI
         internal WWConnectionFileOutput GenerateConnectionFile()
         {   
             PackageParameters parms = new PackageParameters();
-            string assemblyName = System.Reflection.Assembly.GetEntryAssembly().Location;
-            string entryPath = System.IO.Path.GetFullPath(assemblyName);
-            entryPath = entryPath.Replace(System.IO.Path.GetFileName(assemblyName), "");
+            string exeName = System.Reflection.Assembly.GetEntryAssembly().Location;
+            string entryPath = System.IO.Path.GetFullPath(exeName);
+            entryPath = entryPath.Replace(System.IO.Path.GetFileName(exeName), "");
             parms.WorkingDir = parms.DeployTmpDir = parms.ExportTmpDir = entryPath;
             parms.OverwriteConfig = true;
             parms.ImpactDbms = GlobalConfiguration.Conf.DbmsType;
@@ -715,19 +714,19 @@ namespace Jalnora.Gam.Implanter.UI
 
 
                     ExternalProcResult result;
-                    List<Repository> temp = GamServices.Service.GetRepositories(GlobalConfiguration.Conf.CreateDbConnectionsConfigs(), parms, out result);
+                    List<Repository> repositories = GamServices.Service.GetRepositories(GlobalConfiguration.Conf.CreateDbConnectionsConfigs(), parms, out result);
 
                     switch (result.Result)
                     {
                         case ExternalProcResult.OperationResult.Success:
-                            if (temp == null || temp.Count == 0)
+                            if (repositories == null || repositories.Count == 0)
                             {
                                 MessageBox.Show(Resources.Strings.NO_REPO_FOUND, Resources.Strings.GENERIC_ERROR_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                 _CurrentStep--;
                             }
                             else
                             {
-                                GlobalConfiguration.Conf.RepositoriesInDB = new List<Repository>(temp);
+                                GlobalConfiguration.Conf.RepositoriesInDB = new List<Repository>(repositories);
                             }
                             break;
                         case ExternalProcResult.OperationResult.InvalidDbms:
@@ -785,7 +784,7 @@ namespace Jalnora.Gam.Implanter.UI
             UI.StepControls.IStepControl step = null;
             // This bound lets _CurrentStep reach Length, which makes the indexing below throw;
             // that exception is caught and logged and null is returned.
-            if (_CurrentStep < _UpdateConnectionFile.Length)
+            if (_CurrentStep < _GenerateConnectionFileStepControlsOrder.Length)
             {
                 _CurrentStep++;
                 if (_CurrentStep == 1)
@@ -860,22 +859,22 @@ namespace Jalnora.Gam.Implanter.UI
                     parms.AdminUserPass = GlobalConfiguration.Conf.GamAdminPass;
 
                     ExternalProcResult result;
-                    WWConnectionFileOutput temp = GamServices.Service.GetRepositoriesConnections(GlobalConfiguration.Conf.CreateDbConnectionsConfigs(), parms, out result);
+                    WWConnectionFileOutput connectionsOutput = GamServices.Service.GetRepositoriesConnections(GlobalConfiguration.Conf.CreateDbConnectionsConfigs(), parms, out result);
 
                     switch (result.Result)
                     {
                         case ExternalProcResult.OperationResult.Success:
                             // A successful call can still carry a non-zero status code with GAM
                             // errors, which are shown and the step rolled back.
-                            if (temp.Status.Code == 0)
+                            if (connectionsOutput.Status.Code == 0)
                             {
                                 GlobalConfiguration.Conf.RepositoriesConnections.Clear();
-                                GlobalConfiguration.Conf.RepositoriesConnections.AddRange(temp.RepConnections);
+                                GlobalConfiguration.Conf.RepositoriesConnections.AddRange(connectionsOutput.RepConnections);
                             }
                             else
                             {                                
                                 string infoMsg = string.Empty;
-                                temp.Status.Errors.ForEach(e => infoMsg += string.Format("{0} (GAM{1})\n", e.Message, e.Code));
+                                connectionsOutput.Status.Errors.ForEach(e => infoMsg += string.Format("{0} (GAM{1})\n", e.Message, e.Code));
                                 MessageBox.Show(infoMsg, Resources.Strings.GENERIC_ERROR_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                 _CurrentStep--;
                             }
@@ -915,7 +914,7 @@ namespace Jalnora.Gam.Implanter.UI
             UI.StepControls.IStepControl step = null;
             // This bound uses the connection-file table's length (4) while the restart table has 3
             // entries; out-of-range indexing is caught below and yields null.
-            if (_CurrentStep < _UpdateConnectionFile.Length)
+            if (_CurrentStep < _GenerateConnectionFileStepControlsOrder.Length)
             {
                 _CurrentStep++;
                 if (_CurrentStep == 1)
@@ -935,8 +934,8 @@ namespace Jalnora.Gam.Implanter.UI
                     // The same connection-level outcomes accepted by import are accepted here, so
                     // a reset can run against a database without a schema; CurrentGamVersion is
                     // emptied when no schema exists.
-                    ExternalProcResult.OperationResult errorReason = GamServices.Service.CheckGamVersion(dbConnections, parms, out existGamDb, out gamDbVersion).Result;
-                    switch (errorReason)
+                    ExternalProcResult.OperationResult checkResult = GamServices.Service.CheckGamVersion(dbConnections, parms, out existGamDb, out gamDbVersion).Result;
+                    switch (checkResult)
                     {
                         case ExternalProcResult.OperationResult.Success:
                         case ExternalProcResult.OperationResult.ConnectionAlreadyExists:
@@ -1306,7 +1305,6 @@ namespace Jalnora.Gam.Implanter.UI
             if (DeploymentCompleted != null)
             {
                 DateTime start = (DateTime)((object[])e.Result)[0];
-                PackageParameters parms = (PackageParameters)((object[])e.Result)[1];                
 
                 // A deploy that ran to its end is reported as successful and not cancelled;
                 // failures inside it are only visible through the output events.

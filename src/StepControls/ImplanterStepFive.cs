@@ -175,7 +175,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 			ChkRepo.Enabled = GlobalConfiguration.Conf.CanDeployRepositoryConf;
 			ChkRepoConns.Enabled = GlobalConfiguration.Conf.CanDeployRepositoryConf;
 			ChkRoles.Enabled = GlobalConfiguration.Conf.CanDeployRoles;
-			ChkSecPol.Enabled = GlobalConfiguration.Conf.CanDeploySecPolicices;
+			ChkSecPol.Enabled = GlobalConfiguration.Conf.CanDeploySecPolicies;
 			ChkUsers.Enabled = GlobalConfiguration.Conf.CanDeployUsers;
 			ChkAutTypes.Enabled = true;
 
