@@ -158,8 +158,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 						// Connection node tags hold { true, connection name, repository }, as
 						// built in MyInitializeComponent.
 						Object[] aConnData = (Object[])cNode.Tag;
-                        WWConnectionFileInput.Filter qConnFilter = new WWConnectionFileInput.Filter { ConnectionName = (String)aConnData[1], Repository = (String)aConnData[2] };
-						filters.Add(qConnFilter);
+						filters.Add(new WWConnectionFileInput.Filter { ConnectionName = (String)aConnData[1], Repository = (String)aConnData[2] });
 					}
 				}
 			}

@@ -158,8 +158,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 		private void FileGeneratorWorker_DoWork( object sender, DoWorkEventArgs e )
 		{
 			System.Threading.Thread.Sleep( 1000 );
-            WWConnectionFileOutput importer = ManagerUI.Manager.GenerateConnectionFile();
-			e.Result = importer;
+			e.Result = ManagerUI.Manager.GenerateConnectionFile();
 		}
 
 		/// <summary>

@@ -115,7 +115,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
             this.TxtRepoDsc.Name = "TxtRepoDsc";
             this.TxtRepoDsc.Size = new System.Drawing.Size(283, 50);
             this.TxtRepoDsc.TabIndex = 6;
-            this.TxtRepoDsc.TextChanged += new System.EventHandler(this.TextBlock_TextChanged);
+            this.TxtRepoDsc.TextChanged += new System.EventHandler(this.TextBox_TextChanged);
             // 
             // TxtAdminPwdConf
             // 
@@ -124,7 +124,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
             this.TxtAdminPwdConf.Size = new System.Drawing.Size(256, 20);
             this.TxtAdminPwdConf.TabIndex = 23;
             this.TxtAdminPwdConf.UseSystemPasswordChar = true;
-            this.TxtAdminPwdConf.TextChanged += new System.EventHandler(this.TextBlock_TextChanged);
+            this.TxtAdminPwdConf.TextChanged += new System.EventHandler(this.TextBox_TextChanged);
             this.TxtAdminPwdConf.Leave += new System.EventHandler(this.TxtAdminPwdConf_Leave);
             // 
             // LblAdminPwdConf
@@ -143,7 +143,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
             this.TxtAdminPwd.Size = new System.Drawing.Size(256, 20);
             this.TxtAdminPwd.TabIndex = 21;
             this.TxtAdminPwd.UseSystemPasswordChar = true;
-            this.TxtAdminPwd.TextChanged += new System.EventHandler(this.TextBlock_TextChanged);
+            this.TxtAdminPwd.TextChanged += new System.EventHandler(this.TextBox_TextChanged);
             // 
             // TxtAdminName
             // 
@@ -151,7 +151,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
             this.TxtAdminName.Name = "TxtAdminName";
             this.TxtAdminName.Size = new System.Drawing.Size(256, 20);
             this.TxtAdminName.TabIndex = 19;
-            this.TxtAdminName.TextChanged += new System.EventHandler(this.TextBlock_TextChanged);
+            this.TxtAdminName.TextChanged += new System.EventHandler(this.TextBox_TextChanged);
             // 
             // TxtConnUserPwdConf
             // 
@@ -160,7 +160,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
             this.TxtConnUserPwdConf.Size = new System.Drawing.Size(256, 20);
             this.TxtConnUserPwdConf.TabIndex = 17;
             this.TxtConnUserPwdConf.UseSystemPasswordChar = true;
-            this.TxtConnUserPwdConf.TextChanged += new System.EventHandler(this.TextBlock_TextChanged);
+            this.TxtConnUserPwdConf.TextChanged += new System.EventHandler(this.TextBox_TextChanged);
             this.TxtConnUserPwdConf.Leave += new System.EventHandler(this.TxtConnUserPwdConf_Leave);
             // 
             // TxtConnUserPwd
@@ -170,7 +170,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
             this.TxtConnUserPwd.Size = new System.Drawing.Size(256, 20);
             this.TxtConnUserPwd.TabIndex = 15;
             this.TxtConnUserPwd.UseSystemPasswordChar = true;
-            this.TxtConnUserPwd.TextChanged += new System.EventHandler(this.TextBlock_TextChanged);
+            this.TxtConnUserPwd.TextChanged += new System.EventHandler(this.TextBox_TextChanged);
             // 
             // TxtConnUserName
             // 
@@ -178,7 +178,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
             this.TxtConnUserName.Name = "TxtConnUserName";
             this.TxtConnUserName.Size = new System.Drawing.Size(256, 20);
             this.TxtConnUserName.TabIndex = 13;
-            this.TxtConnUserName.TextChanged += new System.EventHandler(this.TextBlock_TextChanged);
+            this.TxtConnUserName.TextChanged += new System.EventHandler(this.TextBox_TextChanged);
             // 
             // TxtRepoNamespace
             // 
@@ -186,7 +186,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
             this.TxtRepoNamespace.Name = "TxtRepoNamespace";
             this.TxtRepoNamespace.Size = new System.Drawing.Size(283, 20);
             this.TxtRepoNamespace.TabIndex = 4;
-            this.TxtRepoNamespace.TextChanged += new System.EventHandler(this.TextBlock_TextChanged);
+            this.TxtRepoNamespace.TextChanged += new System.EventHandler(this.TextBox_TextChanged);
             // 
             // LblConnUserPwd
             // 
@@ -230,7 +230,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
             this.TxtRepoName.Name = "TxtRepoName";
             this.TxtRepoName.Size = new System.Drawing.Size(283, 20);
             this.TxtRepoName.TabIndex = 2;
-            this.TxtRepoName.TextChanged += new System.EventHandler(this.TextBlock_TextChanged);
+            this.TxtRepoName.TextChanged += new System.EventHandler(this.TextBox_TextChanged);
             // 
             // LblAdminName
             // 

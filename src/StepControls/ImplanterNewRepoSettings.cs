@@ -164,7 +164,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 
         #region Controls handlers
         // UPDATE HAS NEXT ON ANY CHANGE
-        private void TextBlock_TextChanged(object sender, EventArgs e)
+        private void TextBox_TextChanged(object sender, EventArgs e)
         {
             UpdateHasNext();
         }

@@ -33,7 +33,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 
 		private System.Windows.Forms.RadioButton RdBtnNewRepoUseExpSettings;
 
-		private System.Windows.Forms.RadioButton RdBtnrNewRepoEnterConf;
+		private System.Windows.Forms.RadioButton RdBtnNewRepoEnterConf;
 
 		private System.Windows.Forms.GroupBox groupBox2;
 
@@ -209,7 +209,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 			this.RdBtnCreate.Text = Strings.CREATE_NEW_REPO;
 			this.RdBtnUpdate.Text = Strings.USE_EXISTING_REPO;
 			this.RdBtnNewRepoUseExpSettings.Text = Strings.USE_EXP_REPO_DATA;
-			this.RdBtnrNewRepoEnterConf.Text = Strings.INTRO_NEW_REP_DATA;
+			this.RdBtnNewRepoEnterConf.Text = Strings.INTRO_NEW_REP_DATA;
 			this.RdBtnUpdate.Enabled = (GlobalConfiguration.Conf.RepositoriesInDB.Count > 0);
 			if (GlobalConfiguration.Conf.RepositoryCreationConf != null)
 			{
@@ -217,7 +217,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 				{
 				case RepositoryCreationConfiguration.Conf.CreateNewWithNewData:
 					this.RdBtnCreate.Checked = true;
-					this.RdBtnrNewRepoEnterConf.Checked = true;
+					this.RdBtnNewRepoEnterConf.Checked = true;
 					break;
 				case RepositoryCreationConfiguration.Conf.CreateNewWithExportedData:
 					this.RdBtnCreate.Checked = true;
@@ -229,20 +229,20 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 				}
 			}
 			this.CbxRepositories.Items.Clear();
-			int num = -1;
-			int num2 = 0;
+			int storedRepositoryIndex = -1;
+			int itemIndex = 0;
 			foreach (Jalnora.Gam.Common.Repository item in GlobalConfiguration.Conf.RepositoriesInDB)
 			{
 				this.CbxRepositories.Items.Add(item);
 				if (GlobalConfiguration.Conf.RepositoryCreationConf != null && item.Id == GlobalConfiguration.Conf.RepositoryCreationConf.RepositoryGuid)
 				{
-					num = num2;
+					storedRepositoryIndex = itemIndex;
 				}
-				num2++;
+				itemIndex++;
 			}
-			if (this.CbxRepositories.Items.Count > 0 && num >= 0 && num < this.CbxRepositories.Items.Count)
+			if (this.CbxRepositories.Items.Count > 0 && storedRepositoryIndex >= 0 && storedRepositoryIndex < this.CbxRepositories.Items.Count)
 			{
-				this.CbxRepositories.SelectedIndex = num;
+				this.CbxRepositories.SelectedIndex = storedRepositoryIndex;
 			}
 			else if (this.RdBtnUpdate.Checked && GlobalConfiguration.Conf.RepositoriesInDB.Count > 0)
 			{
@@ -269,13 +269,13 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 			if (radioButton.Name == this.RdBtnCreate.Name)
 			{
 				this.RdBtnNewRepoUseExpSettings.Enabled = true;
-				this.RdBtnrNewRepoEnterConf.Enabled = true;
+				this.RdBtnNewRepoEnterConf.Enabled = true;
 				this.CbxRepositories.Enabled = false;
 			}
 			else if (radioButton.Name == this.RdBtnUpdate.Name)
 			{
 				this.RdBtnNewRepoUseExpSettings.Enabled = false;
-				this.RdBtnrNewRepoEnterConf.Enabled = false;
+				this.RdBtnNewRepoEnterConf.Enabled = false;
 				this.CbxRepositories.Enabled = true;
 			}
 			// Next is allowed for Create, or for Update once a repository is picked.
@@ -300,7 +300,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 		{
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.groupBox2 = new System.Windows.Forms.GroupBox();
-			this.RdBtnrNewRepoEnterConf = new System.Windows.Forms.RadioButton();
+			this.RdBtnNewRepoEnterConf = new System.Windows.Forms.RadioButton();
 			this.RdBtnNewRepoUseExpSettings = new System.Windows.Forms.RadioButton();
 			this.RdBtnCreate = new System.Windows.Forms.RadioButton();
 			this.CbxRepositories = new System.Windows.Forms.ComboBox();
@@ -317,7 +317,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 			this.groupBox1.TabIndex = 0;
 			this.groupBox1.TabStop = false;
 			this.groupBox1.Text = "Repository creation configuration";
-			this.groupBox2.Controls.Add(this.RdBtnrNewRepoEnterConf);
+			this.groupBox2.Controls.Add(this.RdBtnNewRepoEnterConf);
 			this.groupBox2.Controls.Add(this.RdBtnNewRepoUseExpSettings);
 			this.groupBox2.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 			this.groupBox2.Location = new System.Drawing.Point(19, 244);
@@ -325,15 +325,15 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 			this.groupBox2.Size = new System.Drawing.Size(162, 57);
 			this.groupBox2.TabIndex = 6;
 			this.groupBox2.TabStop = false;
-			this.RdBtnrNewRepoEnterConf.AutoSize = true;
-			this.RdBtnrNewRepoEnterConf.Checked = true;
-			this.RdBtnrNewRepoEnterConf.Location = new System.Drawing.Point(6, 10);
-			this.RdBtnrNewRepoEnterConf.Name = "RdBtnrNewRepoEnterConf";
-			this.RdBtnrNewRepoEnterConf.Size = new System.Drawing.Size(147, 17);
-			this.RdBtnrNewRepoEnterConf.TabIndex = 4;
-			this.RdBtnrNewRepoEnterConf.TabStop = true;
-			this.RdBtnrNewRepoEnterConf.Text = "&Introduce new information";
-			this.RdBtnrNewRepoEnterConf.UseVisualStyleBackColor = true;
+			this.RdBtnNewRepoEnterConf.AutoSize = true;
+			this.RdBtnNewRepoEnterConf.Checked = true;
+			this.RdBtnNewRepoEnterConf.Location = new System.Drawing.Point(6, 10);
+			this.RdBtnNewRepoEnterConf.Name = "RdBtnNewRepoEnterConf";
+			this.RdBtnNewRepoEnterConf.Size = new System.Drawing.Size(147, 17);
+			this.RdBtnNewRepoEnterConf.TabIndex = 4;
+			this.RdBtnNewRepoEnterConf.TabStop = true;
+			this.RdBtnNewRepoEnterConf.Text = "&Introduce new information";
+			this.RdBtnNewRepoEnterConf.UseVisualStyleBackColor = true;
 			this.RdBtnNewRepoUseExpSettings.AutoSize = true;
 			this.RdBtnNewRepoUseExpSettings.Location = new System.Drawing.Point(6, 33);
 			this.RdBtnNewRepoUseExpSettings.Name = "RdBtnNewRepoUseExpSettings";

@@ -155,8 +155,8 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 			HasPrev = true;
 			AllowCancel = true;
 			string crlf = Environment.NewLine;
-			bool installPackage = !string.IsNullOrEmpty(GlobalConfiguration.Conf.PackageFilePath);
-			if (!installPackage)
+			bool hasPackage = !string.IsNullOrEmpty(GlobalConfiguration.Conf.PackageFilePath);
+			if (!hasPackage)
 				TxtToDo.Text = Strings.NO_DATA_TOIMPORT + crlf;
 
 			if (GlobalConfiguration.Conf.MustReorgGamTables)
@@ -167,7 +167,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 			LblGoingToReorg.Visible = GlobalConfiguration.Conf.MustCreateGamTables || 
 				GlobalConfiguration.Conf.MustReorgGamTables;
 
-			if (installPackage)
+			if (hasPackage)
 			{
 				if (GlobalConfiguration.Conf.ImportRepoSettings &&
 					GlobalConfiguration.Conf.RepositoryCreationConf.CreationConf == RepositoryCreationConfiguration.Conf.Update)

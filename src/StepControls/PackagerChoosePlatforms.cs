@@ -160,16 +160,16 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 			// code. Every matching platform gets the item's checked state.
 			for (int i = 0; i < this.ChkListBxAvailablePlatforms.Items.Count; i++)
 			{
-				DbmsTypes dbmsTypes = (DbmsTypes)this.ChkListBxAvailablePlatforms.Items[i];
-				bool flag = this.ChkListBxAvailablePlatforms.GetItemChecked(i);
+				DbmsTypes dbms = (DbmsTypes)this.ChkListBxAvailablePlatforms.Items[i];
+				bool isChecked = this.ChkListBxAvailablePlatforms.GetItemChecked(i);
 				foreach (GlobalConfiguration.Platform platform in GlobalConfiguration.Conf.Platforms)
 				{
-					if (platform.Dbms.Code == dbmsTypes.Code)
+					if (platform.Dbms.Code == dbms.Code)
 					{
 						// A platform whose code equals the source database's code is always marked
 						// checked.
-						flag = (flag || platform.Dbms.Code == GlobalConfiguration.Conf.DbmsType.Code);
-						platform.IsChecked = flag;
+						isChecked = (isChecked || platform.Dbms.Code == GlobalConfiguration.Conf.DbmsType.Code);
+						platform.IsChecked = isChecked;
 					}
 				}
 			}

@@ -154,9 +154,9 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 		{
 			GlobalConfiguration.Conf.ExportRepositorySettings = ChkBoxExportRepository.Checked;
 
-			// !ThereAreNoSelectedRoles() holds only when every loaded role node is checked,
+			// !ThereAreUnselectedRoles() holds only when every loaded role node is checked,
 			// placeholders ignored; if no node is checked, no roles are exported.
-			if (!ThereAreNoSelectedRoles())
+			if (!ThereAreUnselectedRoles())
 			{
 				GlobalConfiguration.Conf.ExportAllRoles = true;
 				GlobalConfiguration.Conf.ExportChoosenRoles = false;
@@ -193,32 +193,32 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 
 		private IList<string> GetListOfSelectedRootRoles()
 		{
-			List<string> lst = new List<string>();
+			List<string> roleGuids = new List<string>();
 
 			foreach (TreeNode node in TViewRoles.Nodes)
 			{
-				lst.AddRange(Rec_GetListOfSelectedRootRoles(node));
+				roleGuids.AddRange(Rec_GetListOfSelectedRootRoles(node));
 			}
 
-			return lst;
+			return roleGuids;
 		}
 
 		private IList<string> Rec_GetListOfSelectedRootRoles(TreeNode node)
 		{
-			List<string> lst = new List<string>();
+			List<string> roleGuids = new List<string>();
 
 			// A checked node stands for its whole subtree, so its children are not listed.
 			if (node.Checked)
-				lst.Add(((Common.TreeRoleNode)node.Tag).Guid);
+				roleGuids.Add(((Common.TreeRoleNode)node.Tag).Guid);
 			else
 			{
-				foreach (TreeNode node1 in node.Nodes)
+				foreach (TreeNode childNode in node.Nodes)
 				{
-					lst.AddRange(Rec_GetListOfSelectedRootRoles(node1));
+					roleGuids.AddRange(Rec_GetListOfSelectedRootRoles(childNode));
 				}
 			}
 
-			return lst;
+			return roleGuids;
 		}
 
 		#endregion IStepControl
@@ -258,7 +258,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 				});
 			}
 
-			BtnSelectAll.Text = ThereAreNoSelectedRoles() ?
+			BtnSelectAll.Text = ThereAreUnselectedRoles() ?
 						Resources.Strings.SELECT_ALL :
 						Resources.Strings.UNSELECT_ALL;
 
@@ -301,14 +301,14 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 			if (_CheckingNode == e.Node)
 				_CheckingNode = null;
 
-			BtnSelectAll.Text = ThereAreNoSelectedRoles() ?
+			BtnSelectAll.Text = ThereAreUnselectedRoles() ?
 						Resources.Strings.SELECT_ALL :
 						Resources.Strings.UNSELECT_ALL;
 		}
 
 		private void TViewRoles_BeforeExpand(object sender, TreeViewCancelEventArgs e)
 		{
-			List<TreeRoleNode> lstR = ManagerUI.Manager.GetRolesByRepository(GlobalConfiguration.Conf.SelectedRepository.Id, ((Common.TreeRoleNode)e.Node.Tag).Id);
+			List<TreeRoleNode> childRoles = ManagerUI.Manager.GetRolesByRepository(GlobalConfiguration.Conf.SelectedRepository.Id, ((Common.TreeRoleNode)e.Node.Tag).Id);
 
 			// Children are reloaded on every expand and dropped on collapse, so checks below this
 			// node are lost and replaced by the parent's state or the saved choice.
@@ -316,7 +316,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 
 			_CheckingNode = e.Node;
 
-			foreach (TreeRoleNode role in lstR)
+			foreach (TreeRoleNode role in childRoles)
 			{
 				TreeNode node = CreateTreeNodeForTreeRole(role);
 				// Children copy the parent's state so a checked parent keeps an all-checked
@@ -335,7 +335,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 
 		#region MyCode
 		private List<TreeRoleNode> m_RootRoles = null;
-		private List<string> _ChoosenRolesGuids = new List<string>();
+		private List<string> _ChosenRolesGuids = new List<string>();
 
 		private void MyInitializeComponent()
 		{
@@ -373,7 +373,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 			// Saved roles below the roots get their nodes by loading the levels above them.
 			LoadChosenRoles(TViewRoles.Nodes, GlobalConfiguration.Conf.ChoosenRolesGuid.FindAll(guid => !m_RootRoles.Exists(role => role.Guid == guid)));
 
-			BtnSelectAll.Text = ThereAreNoSelectedRoles() ?
+			BtnSelectAll.Text = ThereAreUnselectedRoles() ?
 								Resources.Strings.SELECT_ALL :
 								Resources.Strings.UNSELECT_ALL;
 			
@@ -424,18 +424,18 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 			}
 		}
 
-		private bool ThereAreNoSelectedRoles()
+		private bool ThereAreUnselectedRoles()
 		{
-			bool existNoChecked = false;
+			bool existUnchecked = false;
 			foreach (TreeNode node in TViewRoles.Nodes)
 			{
-				existNoChecked = Rec_FindNodeCheckedAs(node, false);
+				existUnchecked = Rec_FindNodeCheckedAs(node, false);
 
-				if (existNoChecked)
+				if (existUnchecked)
 					break;
 			}
 
-			return existNoChecked;
+			return existUnchecked;
 		}
 
 		private bool ThereAreSelectedRoles()
@@ -454,9 +454,9 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 
 		private bool Rec_FindNodeCheckedAs(TreeNode node, bool checkedValue)
 		{
-			bool existChecked = checkedValue == node.Checked;
+			bool found = checkedValue == node.Checked;
 
-			if (!existChecked)
+			if (!found)
 			{
 				foreach (TreeNode childNode in node.Nodes)
 				{
@@ -464,15 +464,15 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 					if (childNode.Text == "dummy_node")
 						continue;
 					//is not a dummy node, i search recursively all childnodes
-					existChecked = Rec_FindNodeCheckedAs(childNode, checkedValue);
+					found = Rec_FindNodeCheckedAs(childNode, checkedValue);
 
-					if (existChecked)
+					if (found)
 						break;
 				}
 
 			}
 
-			return existChecked;
+			return found;
 		}
 		#endregion
 	}

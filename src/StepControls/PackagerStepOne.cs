@@ -195,7 +195,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 			}
 		}
 
-		private void TextBlocks_TextChanged(object sender, System.EventArgs e)
+		private void TextBoxes_TextChanged(object sender, System.EventArgs e)
 		{
 			// Shared by both text boxes. Both fields are required before moving on.
 			this.HasNext = (!string.IsNullOrEmpty(this.TxtPassword.Text) && !string.IsNullOrEmpty(this.TxtUser.Text));
@@ -234,12 +234,12 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
 			this.TxtPassword.Size = new System.Drawing.Size(258, 20);
 			this.TxtPassword.TabIndex = 4;
 			this.TxtPassword.UseSystemPasswordChar = true;
-			this.TxtPassword.TextChanged += new System.EventHandler(TextBlocks_TextChanged);
+			this.TxtPassword.TextChanged += new System.EventHandler(TextBoxes_TextChanged);
 			this.TxtUser.Location = new System.Drawing.Point(77, 19);
 			this.TxtUser.Name = "TxtUser";
 			this.TxtUser.Size = new System.Drawing.Size(258, 20);
 			this.TxtUser.TabIndex = 2;
-			this.TxtUser.TextChanged += new System.EventHandler(TextBlocks_TextChanged);
+			this.TxtUser.TextChanged += new System.EventHandler(TextBoxes_TextChanged);
 			this.label6.AutoSize = true;
 			this.label6.Location = new System.Drawing.Point(15, 48);
 			this.label6.Name = "label6";

@@ -100,7 +100,7 @@ namespace Jalnora.Gam.Implanter.UI.StepControls
             this.Controls.Add(this.LblAppsToExport);
             this.Controls.Add(this.LblFilePath);
             this.Controls.Add(this.LblToExport);
-            this.Name = "PackagerStepFour";
+            this.Name = "PackagerStepSix";
             this.Size = new System.Drawing.Size(453, 352);
             this.ResumeLayout(false);
             this.PerformLayout();
