@@ -15,19 +15,19 @@ namespace Jalnora.Gam.Implanter.UI
 
         static DlgAbout()
         {
-            string attribute = string.Empty;
+            string copyrightText = string.Empty;
 
             try
             {
-                object[] obj = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false);
-                if (obj != null && obj.Length > 0)
+                object[] copyrightAttributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false);
+                if (copyrightAttributes != null && copyrightAttributes.Length > 0)
                 {
-                    attribute = ((AssemblyCopyrightAttribute)obj[0]).Copyright;
+                    copyrightText = ((AssemblyCopyrightAttribute)copyrightAttributes[0]).Copyright;
                 }
             }
             catch { }
 
-            COPYRIGHT = string.IsNullOrEmpty(attribute) ? DEFAULT_COPYRIGHT : attribute;
+            COPYRIGHT = string.IsNullOrEmpty(copyrightText) ? DEFAULT_COPYRIGHT : copyrightText;
         }
 
         public DlgAbout()

@@ -229,7 +229,7 @@ namespace Jalnora.Gam.Implanter.UI
 
 			int presentVars = 0;
 			bool success = true;
-			string argsArg = String.Empty;
+			string argValue = String.Empty;
 			errorMsg = String.Empty;
 			bool useConfigFile = false;
 			string configFileFullPath = String.Empty;
@@ -304,7 +304,7 @@ namespace Jalnora.Gam.Implanter.UI
 					i++;
 					if (i < args.Length)
 					{
-						argsArg = args[i];
+						argValue = args[i];
 
 						// Accepts a braced, comma-separated list of word characters and dashes.
 						// For example, "{ab-1,cd2}" adds two applications, "ab-1" and "cd2". The
@@ -312,18 +312,18 @@ namespace Jalnora.Gam.Implanter.UI
 						Regex regex = new Regex(@"\{[-\w]+(,[-\w]+)*\}");
 						// "all" and "none" are matched exactly and case-sensitively, before the
 						// list pattern is tried.
-						if (argsArg == "all")
+						if (argValue == "all")
 						{
 							noGuiConf.ApplicationsImportType = GlobalConfiguration.NoGuiConf.AppsImportType.All;
 						}
-						else if (argsArg == "none")
+						else if (argValue == "none")
 						{
 							noGuiConf.ApplicationsImportType = GlobalConfiguration.NoGuiConf.AppsImportType.None;
 						}
-						else if (regex.IsMatch(argsArg))
+						else if (regex.IsMatch(argValue))
 						{
 							noGuiConf.ApplicationsImportType = GlobalConfiguration.NoGuiConf.AppsImportType.Custom;
-							foreach (string appGuid in argsArg.Replace("{", "").Replace("}", "")
+							foreach (string appGuid in argValue.Replace("{", "").Replace("}", "")
 								.Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries))
 							{
 								noGuiConf.Applications.Add(new GlobalConfiguration.NoGuiConf.Apps(appGuid));
@@ -470,18 +470,18 @@ namespace Jalnora.Gam.Implanter.UI
 					i++;
 					if (i < args.Length)
 					{
-						argsArg = args[i];
+						argValue = args[i];
 
 						// "{}" also matches. It selects Custom with no setting flags switched on.
 						// "{roles,users}" switches on only roles and users.
 						Regex regex = new Regex(@"\{(\w+(,\w+)*)?\}");
-						if (argsArg == "full")
+						if (argValue == "full")
 						{
 							noGuiConf.SettingsImportType = GlobalConfiguration.ImportTypes.Full;
 						}
-						else if (regex.IsMatch(argsArg))
+						else if (regex.IsMatch(argValue))
 						{
-							string[] importOptions = argsArg.Replace("{", "").Replace("}", "")
+							string[] importOptions = argValue.Replace("{", "").Replace("}", "")
 								.Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 							noGuiConf.SettingsImportType = GlobalConfiguration.ImportTypes.Custom;
 							foreach (string importOption in importOptions)

@@ -235,7 +235,7 @@ namespace Jalnora.Gam.Implanter.UI
         /// </summary>
         private bool LoadExportSettings(XmlTextReader reader)
         {
-            bool exportSchemaFromXml = false;
+            bool isFullExport = false;
 
             while (reader.Read())
             {
@@ -250,7 +250,7 @@ namespace Jalnora.Gam.Implanter.UI
                             {
                                 // Only "full" changes ExportType; any other value leaves the
                                 // existing ExportType as it was.
-                                if (exportSchemaFromXml)
+                                if (isFullExport)
                                 {
                                     GlobalConfiguration.Conf.ExportType = GlobalConfiguration.ExportTypes.Full;
                                 }
@@ -274,7 +274,7 @@ namespace Jalnora.Gam.Implanter.UI
                                 }
                                 else if (reader.Name.ToLower() == "exporttype")
                                 {
-                                    exportSchemaFromXml = reader.ReadString().ToLower() == "full";
+                                    isFullExport = reader.ReadString().ToLower() == "full";
                                 }
                                 else if (reader.Name.ToLower() == "exportrepositorysettings")
                                 {
@@ -367,11 +367,11 @@ namespace Jalnora.Gam.Implanter.UI
         /// </summary>
         private bool LoadImportSettings(XmlTextReader reader)
         {
-            bool importSchemaFromXml = false;
+            bool isFullImport = false;
             // Defaults used when the file omits them: create a new repository, no repository GUID,
             // and no new-repository settings.
             RepositoryCreationConfiguration.Conf importRepoAction = RepositoryCreationConfiguration.Conf.CreateNewWithNewData;
-            string choosenImportRepo = String.Empty;
+            string chosenRepositoryGuid = String.Empty;
             Jalnora.Gam.Common.NewRepositorySettings newRepoSettings = null;
 
             while (reader.Read())
@@ -386,9 +386,9 @@ namespace Jalnora.Gam.Implanter.UI
                                 && reader.Name.ToLower() == "importsettings")
                             {
                                 GlobalConfiguration.Conf.RepositoryCreationConf =
-                                       new RepositoryCreationConfiguration(importRepoAction, choosenImportRepo,
+                                       new RepositoryCreationConfiguration(importRepoAction, chosenRepositoryGuid,
                                                                            newRepoSettings);
-                                if (importSchemaFromXml)
+                                if (isFullImport)
                                 {
                                     GlobalConfiguration.Conf.NoGuiParameters.SettingsImportType = GlobalConfiguration.ImportTypes.Full;
                                 }
@@ -406,7 +406,7 @@ namespace Jalnora.Gam.Implanter.UI
                                 {
                                     // As with export, only "full" sets the import type; other
                                     // values leave it unchanged.
-                                    importSchemaFromXml = (reader.ReadString().ToLower() == "full");
+                                    isFullImport = (reader.ReadString().ToLower() == "full");
                                 }
                                 else if (reader.Name.ToLower() == "importrepositorysettings")
                                 {
@@ -452,7 +452,7 @@ namespace Jalnora.Gam.Implanter.UI
                                 }
                                 else if (reader.Name.ToLower() == "repositoryguid")
                                 {
-                                    choosenImportRepo = reader.ReadString();
+                                    chosenRepositoryGuid = reader.ReadString();
                                 }
                                 else if (reader.Name.ToLower() == "generatedefaultconnection")
                                 {
