@@ -161,9 +161,8 @@ namespace Jalnora.Gam.Implanter.BL.Services
 
         internal static bool IsAdministrator(DbConnection conn, string user, string password)
         {
-            object n = Db.Scalar(conn, "SELECT COUNT(*) FROM gam_user WHERE repository_guid = @r AND name = @n AND password = @p",
-                "@r", MASTER_REPOSITORY_GUID, "@n", user ?? string.Empty, "@p", password ?? string.Empty);
-            return Convert.ToInt32(n) > 0;
+            return Convert.ToInt32(Db.Scalar(conn, "SELECT COUNT(*) FROM gam_user WHERE repository_guid = @r AND name = @n AND password = @p",
+                "@r", MASTER_REPOSITORY_GUID, "@n", user ?? string.Empty, "@p", password ?? string.Empty)) > 0;
         }
 
         /// <summary>

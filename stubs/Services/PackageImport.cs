@@ -11,7 +11,7 @@ namespace Jalnora.Gam.Implanter.BL
     internal class PackageImport
     {
         private readonly DbConnection _Conn;
-        private readonly PackageParameters _P;
+        private readonly PackageParameters _Parameters;
         private readonly Action<string> _Out;
         private readonly PackageManifest _Manifest;
         private readonly Dictionary<string, List<string[]>> _Data;
@@ -20,7 +20,7 @@ namespace Jalnora.Gam.Implanter.BL
         public PackageImport(DbConnection conn, PackageParameters p, Action<string> output)
         {
             _Conn = conn;
-            _P = p;
+            _Parameters = p;
             _Out = output;
             _Manifest = Package.ReadManifest(p);
             _Data = Package.ReadData(p);
@@ -32,9 +32,9 @@ namespace Jalnora.Gam.Implanter.BL
         /// </summary>
         public string Run()
         {
-            NewRepositorySettings conf = _P.NewRepoConf ?? new NewRepositorySettings();
-            _Repository = !string.IsNullOrEmpty(_P.UseThisRepositoryGUID) ? _P.UseThisRepositoryGUID
-                : _P.CreateNewRepository ? Guid.NewGuid().ToString() : _Manifest.RepositoryGuid;
+            NewRepositorySettings conf = _Parameters.NewRepoConf ?? new NewRepositorySettings();
+            _Repository = !string.IsNullOrEmpty(_Parameters.UseThisRepositoryGUID) ? _Parameters.UseThisRepositoryGUID
+                : _Parameters.CreateNewRepository ? Guid.NewGuid().ToString() : _Manifest.RepositoryGuid;
             bool exists = Convert.ToInt32(Db.Scalar(_Conn, "SELECT COUNT(*) FROM gam_repository WHERE guid = @g", "@g", _Repository)) > 0;
             if (!exists)
             {
@@ -49,25 +49,25 @@ namespace Jalnora.Gam.Implanter.BL
                 Db.Execute(_Conn, "INSERT INTO gam_repository (guid, name, namespace, description) VALUES (@g, @n, @s, @d)",
                     "@g", _Repository, "@n", name, "@s", nameSpace, "@d", string.IsNullOrEmpty(conf.Description) ? _Manifest.RepositoryDescription : conf.Description);
             }
-            else if (_P.UpdateRepo)
+            else if (_Parameters.UpdateRepo)
             {
                 Db.Execute(_Conn, "UPDATE gam_repository SET description = @d WHERE guid = @g", "@d", _Manifest.RepositoryDescription, "@g", _Repository);
             }
 
-            Import("gam_role", _P.UpdateRoles, null);
-            Import("gam_security_policy", _P.UpdateSecPolicies, null);
-            Import("gam_user", _P.UpdateUsers, null);
-            Import("gam_authentication_type", _P.UpdateAuthenticationTypes, null);
-            Import("gam_repository_connection", _P.UseExportedRepositoryConnection, null);
-            var apps = _P.ApplicationsToImport.CustomImportType;
+            Import("gam_role", _Parameters.UpdateRoles, null);
+            Import("gam_security_policy", _Parameters.UpdateSecPolicies, null);
+            Import("gam_user", _Parameters.UpdateUsers, null);
+            Import("gam_authentication_type", _Parameters.UpdateAuthenticationTypes, null);
+            Import("gam_repository_connection", _Parameters.UseExportedRepositoryConnection, null);
+            var apps = _Parameters.ApplicationsToImport.CustomImportType;
             Import("gam_application", true, r => apps.Any(a => a.UpdateApplication && a.Guid == r[0]));
             Import("gam_app_permission", true, r => apps.Any(a => a.ImportPermissions && a.Guid == r[1]));
 
             if (!exists && !string.IsNullOrEmpty(conf.AdministratorUserName))
             {
-                AddRow("gam_user", Guid.NewGuid().ToString(), conf.AdministratorUserName, conf.AdministratorUserPassword, _P.AdminRoleGuid);
+                AddRow("gam_user", Guid.NewGuid().ToString(), conf.AdministratorUserName, conf.AdministratorUserPassword, _Parameters.AdminRoleGuid);
             }
-            if (_P.GenerateDefualtRepositoryConnection)
+            if (_Parameters.GenerateDefualtRepositoryConnection)
             {
                 string user = string.IsNullOrEmpty(conf.ConnectionUserName) ? _Manifest.ConnectionUserName : conf.ConnectionUserName;
                 AddRow("gam_repository_connection", Guid.NewGuid().ToString(), user, user, conf.ConnectionUserPwd, "Web");
@@ -79,10 +79,10 @@ namespace Jalnora.Gam.Implanter.BL
         /// Puts the package's rows of the table that pass the filter into the repository,
         /// replacing those with the same key.
         /// </summary>
-        private void Import(string table, bool flag, Func<string[], bool> filter)
+        private void Import(string table, bool enabled, Func<string[], bool> filter)
         {
             List<string[]> rows;
-            if (!flag || !_Data.TryGetValue(table, out rows))
+            if (!enabled || !_Data.TryGetValue(table, out rows))
             {
                 return;
             }

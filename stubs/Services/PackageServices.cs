@@ -72,8 +72,8 @@ namespace Jalnora.Gam.Packager.BL.Services
             }
 
             var apps = new HashSet<string>(p.ExportedApplications.Select(a => a.Guid));
-            bool roles = p.ExportAllRoles || p.ExportChoosenRoles;
-            Keep(data, "gam_role", roles, r => p.ExportAllRoles || p.ChoosenRolesGuid.Contains(r[0]));
+            bool exportRoles = p.ExportAllRoles || p.ExportChoosenRoles;
+            Keep(data, "gam_role", exportRoles, r => p.ExportAllRoles || p.ChoosenRolesGuid.Contains(r[0]));
             Keep(data, "gam_security_policy", p.ExportSecurityPolicies, null);
             Keep(data, "gam_user", true, r => p.ExportUsers || r[1] == p.ExportedUserName);
             Keep(data, "gam_authentication_type", p.ExportRepositoryConf, null);
@@ -85,7 +85,7 @@ namespace Jalnora.Gam.Packager.BL.Services
             {
                 GamVersion = p.GamVersion,
                 ExportRepositoryConf = p.ExportRepositoryConf,
-                ExportAllRoles = roles,
+                ExportAllRoles = exportRoles,
                 ExportChoosenRoles = p.ExportChoosenRoles,
                 ExportSecurityPolicies = p.ExportSecurityPolicies,
                 ExportUsers = p.ExportUsers,
@@ -132,9 +132,9 @@ namespace Jalnora.Gam.Packager.BL.Services
             return Db.Rows(conn, string.Format("SELECT {0} FROM {1} WHERE repository_guid = @r ORDER BY guid", string.Join(", ", Package.Tables[table]), table), "@r", repository);
         }
 
-        private static void Keep(Dictionary<string, List<string[]>> data, string table, bool flag, Func<string[], bool> filter)
+        private static void Keep(Dictionary<string, List<string[]>> data, string table, bool include, Func<string[], bool> filter)
         {
-            data[table] = flag ? data[table].Where(r => filter == null || filter(r)).ToList() : new List<string[]>();
+            data[table] = include ? data[table].Where(r => filter == null || filter(r)).ToList() : new List<string[]>();
         }
     }
 }
